@@ -15,7 +15,8 @@ public class AllEnum {
     {
         Normal,
         Endless,
-        Random
+        Random,
+        Test
     }
 
     public enum GameLevel

@@ -32,7 +32,7 @@ public class GameModelController : MonoBehaviour
 
     private void InitGameLevel(int levelIndex)
     {
-        if (MD.gameModel == AllEnum.GameModel.Level)
+        if (MD.gameModel == AllEnum.GameModel.Normal)
         {
             gameLevelController = gameLevelsController.GetLevelController(levelIndex);
         }
@@ -46,7 +46,7 @@ public class GameModelController : MonoBehaviour
     /// </summary>
     public void Reset()
     {
-        if (MD.gameModel == AllEnum.GameModel.Level)
+        if (MD.gameModel == AllEnum.GameModel.Normal)
         {
             gameLevelsController.SetGameLevel(MD.gameLevelIndex);
         }
@@ -997,17 +997,17 @@ public class GameModelController : MonoBehaviour
     {
         switch (operationType)
         {
-            case (int)AllEnum.GameMessageType.GoStraight:
+            case (int)AllEnum.GameMoveType.Go_Straight_Color1:
                 return CharacterGoStraight();
-            case (int)AllEnum.GameMessageType.GoStraight1:
+            case (int)AllEnum.GameMoveType.Go_Straight_Color2:
                 return CharacterGoStraight();
-            case (int)AllEnum.GameMessageType.GoStraight2:
+            case (int)AllEnum.GameMoveType.Go_Straight_Color3:
                 return CharacterGoStraight();
-            case (int)AllEnum.GameMessageType.GoLeft:
+            case (int)AllEnum.GameMoveType.Go_Left:
                 return CharacterGoLeft();
-            case (int)AllEnum.GameMessageType.GoRight:
+            case (int)AllEnum.GameMoveType.Go_Right:
                 return CharacterGoRight();
-            case (int)AllEnum.GameMessageType.Pickup:
+            case (int)AllEnum.GameMoveType.Go_PickUp:
                 return CharacterPickUp();
         }
 

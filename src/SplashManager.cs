@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
 using DG.Tweening;
-using AllEnum;
+using static AllEnum;
 
 public class SplashManager : MonoBehaviour
 {

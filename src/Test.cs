@@ -14,6 +14,7 @@ public class Test : MonoBehaviour
     InputField input_Msg;
     [SerializeField]
     Text txt_Info;
+    [SerializeField]
     string url = "ws://192.168.4.1:8266";
 
     public void Connect()

@@ -1,5 +1,5 @@
 using LitJson;
-using ALNOZOMsgEnum;
+using static ALNOZOMsgEnum;
 using SolraLio;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DO.Config;
 using DG.Tweening;
 using DataClass;
 

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using AllEnum;
-using ALNOZOMsgEnum;
+using static AllEnum;
+using static ALNOZOMsgEnum;
 using DG.Tweening;
 
 /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using ALNOZOMsgEnum;
+using static ALNOZOMsgEnum;
 
 /// <summary>
 /// Drives the connection-loss panel: a 10-second countdown with background reconnect attempts, then

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ElementBallController : MonoBehaviour
+{
+
+    public void DoAnim()
+    {
+    }
+
+    public void Reset()
+    {
+    }
+}

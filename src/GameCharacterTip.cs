@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GameCharacterTip : MonoBehaviour
+{
+
+    public void GameLose()
+    {
+    }
+
+    public void Reset()
+    {
+    }
+
+    public void ResetVecter3()
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GameEggModel : MonoBehaviour
+{
+
+    public void EggBreak()
+    {
+    }
+
+    public void Hide()
+    {
+    }
+
+    public void Show()
+    {
+    }
+}

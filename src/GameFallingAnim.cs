@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameFallingAnim : MonoBehaviour
+{
+
+    public void PlayFallingAnim()
+    {
+    }
+}

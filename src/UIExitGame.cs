@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class UIExitGame : UIBase
+{
+    private static UIExitGame _Instance;
+
+    public static UIExitGame Instance
+    {
+        get
+        {
+            return _Instance;
+        }
+    }
+
+    [SerializeField]
+    private UIExitGameOperationManager operationManager;
+
+    private void OnEnable()
+    {
+        _Instance = this;
+    }
+}

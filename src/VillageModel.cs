@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class VillageModel : MonoBehaviour
+{
+
+    public void Hide()
+    {
+    }
+
+    public void Reset()
+    {
+    }
+
+    public void Show()
+    {
+    }
+
+    public void ShowAnim()
+    {
+    }
+}

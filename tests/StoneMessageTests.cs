@@ -1,0 +1,51 @@
+using SolraLio;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The stone's block arrays, as they arrive through MsgSystemCenter into StoneNetMessageController.</summary>
+public class StoneMessageTests
+{
+    MsgSystemCenter center;
+
+    void LoadMainUI()
+    {
+        Scene.NewRun();
+        Scene.Load("MainUI", () =>
+        {
+            Scene.Add<StoneNetMessageController>("StoneNetMessageController");
+            center = Scene.Add<MsgSystemCenter>("MsgSystemCenter");
+            Scene.Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
+            Scene.Set(center, "netInfoTypeMsgs", new[] { ALNOZOMsgEnum.NetInfoType.StoneNetInfo });
+        });
+    }
+
+    static int[] Send(string data)
+    {
+        MD.finalOperations = new int[] { 99 };
+        MsgSystemHandler.BroadCastNetMsg(new ALNOZOMsg(ALNOZOMsgEnum.NetInfoType.StoneNetInfo.ToString(), data));
+        return MD.finalOperations;
+    }
+
+    [Fact]
+    public void StoneArrayKeepsValidCodesAndDropsOrClearsInvalidOnes()
+    {
+        LoadMainUI();
+        Assert.Equal(new[] { 3, 4, 5, 6, 7, 8 }, Send("[3,4,5,6,7,8]"));
+        Assert.Equal(new[] { 3, 5 }, Send("[3,5,9]"));
+        Assert.Empty(Send("[3,9,5]"));
+        Assert.Empty(Send("[2]"));
+        Engine.Tick(0.02f);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void CenterListensWhileEnabledAndStopsWhenDisabled()
+    {
+        LoadMainUI();
+        Assert.Equal(new[] { 3, 8 }, Send("[3,8]"));
+        center.gameObject.SetActive(false);
+        Assert.Equal(new[] { 99 }, Send("[3,8]"));
+        center.gameObject.SetActive(true);
+        Assert.Equal(new[] { 3, 8 }, Send("[3,8]"));
+    }
+}
