@@ -23,6 +23,17 @@ static class Scene
         Engine.Reset(folder, typeof(MD).Assembly);
     }
 
+    /// <summary>Runs frames until the condition holds, at most seconds of game time; false if it never did.</summary>
+    public static bool RunUntil(Func<bool> condition, float seconds)
+    {
+        for (float t = 0; t < seconds; t += 1f / 30f)
+        {
+            if (condition()) return true;
+            Engine.Tick(1f / 30f);
+        }
+        return condition();
+    }
+
     /// <summary>Loads a scene named name whose objects build makes, as the scene file would.</summary>
     public static void Load(string name, Action build)
     {

@@ -79,10 +79,12 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        float doneProgress = 0.9f;
+        float loaded;
         public bool allowSceneActivation = true;
         public bool isDone { get; private set; }
-        public float progress { get { return isDone ? 1f : doneProgress; } }
+        /// <summary>Loading takes a few frames; it stops at 0.9 until the scene may activate.</summary>
+        public float progress { get { return isDone ? 1f : loaded; } }
+        internal void Advance() { loaded = System.Math.Min(0.9f, loaded + 0.15f); }
         internal void Complete() { isDone = true; }
     }
 

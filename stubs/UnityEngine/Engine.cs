@@ -32,7 +32,7 @@ namespace UnityEngine
         public static event Action Resetting;
         /// <summary>Exceptions thrown by the game's callbacks: logged and kept, as the engine does.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; private set; }
         public static string ActiveScene { get; private set; } = "";
         internal static bool BuildingPrefab { get; private set; }
 
@@ -131,6 +131,7 @@ namespace UnityEngine
             try { build(); }
             finally { buildDepth--; }
             FinishBuild(true);
+            DestroyQueued();
         }
 
         internal static void RequestScene(string name, AsyncOperation operation)
@@ -173,7 +174,8 @@ namespace UnityEngine
                 if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, "LateUpdate");
             Guard(() => LateFrame?.Invoke());
             DestroyQueued();
-            if (pendingScene != null && (pendingSceneOperation == null || pendingSceneOperation.allowSceneActivation))
+            pendingSceneOperation?.Advance();
+            if (pendingScene != null && (pendingSceneOperation == null || pendingSceneOperation.allowSceneActivation && pendingSceneOperation.progress >= 0.9f))
             {
                 string name = pendingScene;
                 AsyncOperation operation = pendingSceneOperation;
@@ -189,6 +191,14 @@ namespace UnityEngine
         public static void Run(float seconds, float step = 1f / 30f)
         {
             for (float t = 0; t < seconds - 1e-5f && !QuitRequested; t += step) Tick(Math.Min(step, seconds - t));
+        }
+
+        /// <summary>Quits as the player does: OnApplicationQuit on every behaviour, then the loop ends.</summary>
+        public static void Quit()
+        {
+            if (QuitRequested) return;
+            QuitRequested = true;
+            foreach (MonoBehaviour mb in Behaviours()) if (mb.awoken) Call(mb, "OnApplicationQuit");
         }
 
         // ---- life cycle ----------------------------------------------------------------------

@@ -102,7 +102,7 @@ namespace UnityEngine
         public static void Quit()
         {
             Console.WriteLine("[Application] Quit");
-            Engine.QuitRequested = true;
+            Engine.Quit();
         }
 
         /// <summary>There is no browser here: the address is printed and kept.</summary>

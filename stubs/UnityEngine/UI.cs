@@ -18,6 +18,7 @@ namespace UnityEngine.Events
 
         public void AddPersistentListener(Object target, string method) { persistent.Add((target, method)); }
         public int GetPersistentEventCount() { return persistent.Count; }
+        public bool Targets(Object target, string method) { return persistent.Any(p => p.target == target && p.method == method); }
 
         protected void InvokePersistent(object argument)
         {

@@ -1,0 +1,177 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using static Build;
+
+/// <summary>
+/// The game's scenes and prefabs, built from the real classes in src/ and linked as the scene files
+/// link them. The start and the tests both register them here.
+/// </summary>
+public static class Scenes
+{
+    /// <summary>The first scene: it only holds SplashController.</summary>
+    public const string First = "Start";
+    public const string Developer = "Developer";
+
+    public static void RegisterAll()
+    {
+        Engine.RegisterScene(First, () => Add<SplashController>("SplashController"));
+        Engine.RegisterScene("Splash", Splash);
+        Engine.RegisterScene(AllEnum.GameScene.Loading.ToString(), Loading);
+        Engine.RegisterScene(AllEnum.GameScene.MainUI.ToString(), MainUI);
+        Engine.RegisterScene(Developer, DeveloperScripts);
+        Engine.RegisterResource(GlobalVariable.FixModels_Path, VillageDestroyFixModels);
+        for (int chapter = 1; chapter <= 4; chapter++)
+            for (int slot = 1; slot <= 15; slot++)
+            {
+                string path = "Levels/Level_" + chapter + "/Level_" + chapter + "_" + slot;
+                Engine.RegisterResource(path, () => Engine.Prefab(() => Obj(path)));
+            }
+    }
+
+    static EventSystem EventSystemObject()
+    {
+        EventSystem eventSystem = Add<EventSystem>("EventSystem");
+        eventSystem.gameObject.AddComponent<EventSystemController>();
+        return eventSystem;
+    }
+
+    // ---- the opening -------------------------------------------------------------------------
+
+    static void Splash()
+    {
+        EventSystemObject();
+        Add<TalkingDataManager>("TalkingDataManager");
+        Transform canvas = Obj("Canvas").transform;
+
+        SplashManager splash = Add<SplashManager>("Splash", canvas);
+        Set(splash, "rawImg_Bg", Add<RawImage>("RawImg_Bg", splash.transform));
+        Set(splash, "img_Logo", Image("Img_Logo", splash.transform, 0f));
+
+        InitUIManager ui = Add<InitUIManager>("InitUIManager", canvas);
+        Button go = Button("Btn_Go", ui.transform, ui, "OnBtnClick", false);
+        Set(ui, "btn_Go", go);
+        Set(ui, "img_GoGame", go.image);
+        go.image.color = new Color(1, 1, 1, 0);
+        Set(ui, "sps", new Sprite[2]);
+
+        InitCameraController camera = Add<InitCameraController>("Main Camera");
+        camera.gameObject.AddComponent<Camera>();
+        Set(camera, "img_Fade", Image("Img_Fade", canvas));
+
+        InitFlySpiritController spirit = Add<InitFlySpiritController>("FlySpirit");
+        Transform points = Obj("SpiritWayPoints").transform;
+        Set(spirit, "tr_FlyToBookWayPoints", Path(points, "ToBook", new Vector3(-3, 2, 2), new Vector3(-1.5f, 1.5f, 1), new Vector3(0, 1, 0)));
+        Set(spirit, "tr_FlyAroundWayPoints", Path(points, "Around", new Vector3(0.5f, 1, 0.5f), new Vector3(0, 1.2f, 1), new Vector3(-0.5f, 1, 0.5f), new Vector3(0, 1, 0)));
+        Set(spirit, "tr_FlyLeftToRightBookWayPoints", Path(points, "LeftToRight", new Vector3(-0.6f, 1, 0), new Vector3(0, 1.3f, 0), new Vector3(0.6f, 1, 0)));
+        Set(spirit, "tr_FlyRightToLeftBookWayPoints", Path(points, "RightToLeft", new Vector3(0.6f, 1, 0), new Vector3(0, 1.3f, 0), new Vector3(-0.6f, 1, 0)));
+        Set(spirit, "tr_FlyHoleBookWayPoints", Path(points, "Hole", new Vector3(0, 1.5f, 0), new Vector3(0, 0.8f, 0), new Vector3(0, 0.2f, 0)));
+
+        InitModelController model = Add<InitModelController>("MagicBook");
+        Set(model, "flySpiritController", spirit);
+        Animation book = model.gameObject.AddComponent<Animation>();
+        foreach (string page in new[] { "Open", "Page1", "Page2", "Page3", "Page4", "Page5" }) book[page].length = 2f;
+        Set(model, "anim_Book", book);
+        Set(model, "tr_MagicHole", Point("MagicHole", model.transform, new Vector3(0, 0.1f, 0)));
+
+        AudioStoryManager story = Add<AudioStoryManager>("AudioStoryManager");
+        Set(story, "audioStorySource", Source("Story", story.transform, Clip("story", 86f)));
+        Set(story, "audioBookSource", Source("Book", story.transform, Clip("book", 1.5f)));
+        Set(story, "audioInitBackgroundSource", Source("Background", story.transform, Clip("background", 90f)));
+
+        InitGameController game = Add<InitGameController>("InitGameController");
+        Set(game, "modelController", model);
+        Set(game, "cameraController", camera);
+        Set(game, "audioStoryManager", story);
+        Set(game, "uiManager", ui);
+    }
+
+    static Transform[] Path(Transform parent, string name, params Vector3[] positions)
+    {
+        Transform[] path = new Transform[positions.Length];
+        for (int i = 0; i < positions.Length; i++) path[i] = Point(name + i, parent, positions[i]);
+        return path;
+    }
+
+    static void Loading()
+    {
+        Transform canvas = Obj("Canvas").transform;
+        GameLoadingController loading = Add<GameLoadingController>("GameLoadingController", canvas);
+        Set(loading, "img_Progress", Add<Image>("Img_Progress", loading.transform));
+        Set(loading, "go_LoadDone", Obj("LoadDone", loading.transform, false));
+    }
+
+    // ---- the menus ---------------------------------------------------------------------------
+
+    /// <summary>The objects that live through scene loads (StoneNetMessageController marks the root).</summary>
+    static void Managers()
+    {
+        StoneNetMessageController stone = Add<StoneNetMessageController>("GameManagers");
+        AudioManager audio = Add<AudioManager>("AudioManager", stone.transform);
+        Set(audio, "backgroudMusics", Clips("music", 4, 60f));
+        Set(audio, "uiEffectsSounds", Clips("ui", 7, 0.5f));
+        Set(audio, "levelEffectsSounds", Clips("level", 6, 1f));
+        Set(audio, "VoiceOverSounds", Clips("voice", 10, 3f));
+        Set(audio, "VillageFixSounds", Clips("village", 20, 3f));
+        Set(audio, "gameStorySounds", Clips("story", 1, 10f));
+
+        UIWIFICheck wifi = Add<UIWIFICheck>("UIWIFICheck");
+        Set(wifi, "go_Menu", Obj("Menu", wifi.transform, false));
+        UIWIFICheckOperationManager wifiManager = Add<UIWIFICheckOperationManager>("OperationManager", wifi.transform);
+        Set(wifi, "operationManager", wifiManager);
+        Set(wifiManager, "btn_Reconnect", Button("Btn_Reconnect", wifiManager.transform, wifiManager, "OnBtnReconnectClick"));
+        Set(wifiManager, "btn_Quit", Button("Btn_Quit", wifiManager.transform, wifiManager, "OnBtnQuitClick"));
+        Set(wifiManager, "sp_CountDownTimes", new Sprite[10]);
+    }
+
+    static void MainUI()
+    {
+        Managers();
+        EventSystemObject();
+        SaveLoadFileTool data = Add<SaveLoadFileTool>("SaveLoadFileTool");
+        Set(data, "txtAsset_LevelConfig", Text("LevelConfig.json"));
+        Set(data, "txtAsset_UserInfo", Text("UserInfo.json"));
+        MsgSystemCenter center = Add<MsgSystemCenter>("MsgSystemCenter");
+        Set(center, "uiTypeMsgs", (ALNOZOMsgEnum.UIType[])Enum.GetValues(typeof(ALNOZOMsgEnum.UIType)));
+        Set(center, "netInfoTypeMsgs", (ALNOZOMsgEnum.NetInfoType[])Enum.GetValues(typeof(ALNOZOMsgEnum.NetInfoType)));
+        Add<GameTime>("GameTime");
+        Add<UIManager>("UIManager");
+    }
+
+    /// <summary>MainUI/VillageDestroyFixModels: a destroyed and a repaired model for every third level.</summary>
+    static GameObject VillageDestroyFixModels()
+    {
+        return Engine.Prefab(() =>
+        {
+            VillageDestroyFixModelsController models = Add<VillageDestroyFixModelsController>("VillageDestroyFixModels");
+            GameObject[] destroyed = new GameObject[20], fixedModels = new GameObject[20];
+            for (int i = 0; i < 20; i++)
+            {
+                destroyed[i] = Obj("Destroy_" + i, models.transform);
+                fixedModels[i] = Obj("Fix_" + i, models.transform, false);
+            }
+            Set(models, "go_VillageDestroyModels", destroyed);
+            Set(models, "go_VillageFixModels", fixedModels);
+            return models.gameObject;
+        });
+    }
+
+    // ---- src's developer scripts -------------------------------------------------------------
+
+    static void DeveloperScripts()
+    {
+        Managers();
+        EventSystemObject();
+        Transform canvas = Obj("Canvas").transform;
+        TestScript test = Add<TestScript>("TestScript", canvas);
+        foreach (string method in new[] { "OnBtnClick", "Test", "GameEndlessModel", "GameRandomModel", "RandomModel", "EndlessModel" })
+            Button("Btn_" + method, test.transform, test, method);
+
+        Basics basics = Add<Basics>("Basics");
+        basics.cubeA = Point("CubeA", null, new Vector3(2, 0, 0));
+        basics.cubeB = Point("CubeB", null, new Vector3(-2, 0, 0));
+        Sequences sequences = Add<Sequences>("Sequences");
+        sequences.target = Point("Cube", null, Vector3.zero);
+    }
+}
