@@ -123,9 +123,13 @@ namespace UnityEngine
         /// <summary>Loads a registered scene at once (the first scene; later loads wait for the frame's end).</summary>
         public static void LoadScene(string name)
         {
-            foreach (GameObject root in roots.Where(r => !r.dontDestroyOnLoad).ToList()) DestroyNow(root);
             if (!scenes.TryGetValue(name, out Action build))
-                throw new ArgumentException("Scene '" + name + "' couldn't be loaded: it is not registered.");
+            {
+                Errors.Add(new ArgumentException("Scene '" + name + "' couldn't be loaded: it is not registered."));
+                Debug.LogError(Errors[Errors.Count - 1].Message);
+                return;
+            }
+            foreach (GameObject root in roots.Where(r => !r.dontDestroyOnLoad).ToList()) DestroyNow(root);
             ActiveScene = name;
             buildDepth++;
             try { build(); }
@@ -205,11 +209,11 @@ namespace UnityEngine
 
         internal static void Created(GameObject go)
         {
-            roots.Add(go);
+            if (!go.isPrefab) roots.Add(go);
             if (buildDepth > 0) building.Add(go);
         }
 
-        internal static void AddRoot(GameObject go) { if (!go.destroyed && !roots.Contains(go)) roots.Add(go); }
+        internal static void AddRoot(GameObject go) { if (!go.destroyed && !go.isPrefab && !roots.Contains(go)) roots.Add(go); }
         internal static void RemoveRoot(GameObject go) { roots.Remove(go); }
 
         internal static void ComponentAdded(Component component)
