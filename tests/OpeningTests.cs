@@ -31,4 +31,17 @@ public class OpeningTests
         Assert.Equal("Loading", Engine.ActiveScene);
         Assert.Empty(Engine.Errors);
     }
+
+    [Fact]
+    public void GoButtonSkipsTheStoryOnceShown()
+    {
+        Program.Start(Scene.NewRun(), "ws://127.0.0.1:1");
+        Engine.Run(5f);
+        Assert.Equal("Btn_Go can't be pressed now", Program.Click("InitUIManager.OnBtnClick"));
+        Engine.Run(5f);
+        Assert.Equal("clicked Btn_Go", Program.Click("InitUIManager.OnBtnClick"));
+        Engine.Tick(0.02f);
+        Assert.Equal("Loading", Engine.ActiveScene);
+        Assert.EndsWith("开场动画=跳过", TalkingDataGA.Events[TalkingDataGA.Events.Count - 1]);
+    }
 }
