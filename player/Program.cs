@@ -152,7 +152,7 @@ public static class Program
             "screen: " + (UIBase.curretnUI ? UIBase.curretnUI.uiType.ToString() : "-"),
             "game: " + MD.gameModel + " level " + (MD.gameLevelIndex + 1) + " " + MD.gameStatus,
         };
-        foreach (Text text in Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Text>()).Where(t => t.text.Length > 0))
+        foreach (Text text in Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Text>()).Where(t => !string.IsNullOrEmpty(t.text)))
             lines.Add("text " + text.name + ": " + text.text);
         GameObject selected = EventSystem.current ? EventSystem.current.currentSelectedGameObject : null;
         lines.Add("selected: " + (selected ? selected.name : "-"));

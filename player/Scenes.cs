@@ -104,7 +104,7 @@ public static class Scenes
 
     // ---- the menus ---------------------------------------------------------------------------
 
-    /// <summary>The objects that live through scene loads (StoneNetMessageController marks the root).</summary>
+    /// <summary>The objects that live through scene loads (StoneNetMessageController marks the roots).</summary>
     static void Managers()
     {
         StoneNetMessageController stone = Add<StoneNetMessageController>("GameManagers");
@@ -115,14 +115,36 @@ public static class Scenes
         Set(audio, "VoiceOverSounds", Clips("voice", 10, 3f));
         Set(audio, "VillageFixSounds", Clips("village", 20, 3f));
         Set(audio, "gameStorySounds", Clips("story", 1, 10f));
+        Add<ALNOZOWebSocket>("ALNOZOWebSocket", stone.transform);
+        Add<GameStoneUIController>("GameStoneUIController", stone.transform);
+        UILowPower lowPower = Add<UILowPower>("UILowPower", stone.transform);
+        Set(lowPower, "go_Menu", Obj("LowPowerNotice", lowPower.transform, false));
 
         UIWIFICheck wifi = Add<UIWIFICheck>("UIWIFICheck");
-        Set(wifi, "go_Menu", Obj("Menu", wifi.transform, false));
-        UIWIFICheckOperationManager wifiManager = Add<UIWIFICheckOperationManager>("OperationManager", wifi.transform);
-        Set(wifi, "operationManager", wifiManager);
-        Set(wifiManager, "btn_Reconnect", Button("Btn_Reconnect", wifiManager.transform, wifiManager, "OnBtnReconnectClick"));
-        Set(wifiManager, "btn_Quit", Button("Btn_Quit", wifiManager.transform, wifiManager, "OnBtnQuitClick"));
-        Set(wifiManager, "sp_CountDownTimes", new Sprite[10]);
+        UIWIFICheckOperationManager check = Add<UIWIFICheckOperationManager>("Menu", wifi.transform, false);
+        Set(wifi, "go_Menu", check.gameObject);
+        Set(wifi, "operationManager", check);
+        Transform countDown = Obj("CountDown", check.transform).transform;
+        Transform reconnectFail = Obj("ReconnectFail", check.transform, false).transform;
+        Transform close = Obj("WIFIClose", check.transform, false).transform;
+        Set(check, "go_CountDown", countDown.gameObject);
+        Set(check, "go_ReconnectFail", reconnectFail.gameObject);
+        Set(check, "go_WIFIClose", close.gameObject);
+        Set(check, "img_CountDown", Add<Image>("Img_CountDown", countDown));
+        Set(check, "sp_CountDownTimes", new Sprite[11]);
+        Set(check, "btn_Reconnect", Button("Btn_Reconnect", reconnectFail, check, "OnBtnReconnectClick"));
+        Set(check, "btn_Quit", Button("Btn_Quit", close, check, "OnBtnQuitClick"));
+    }
+
+    /// <summary>A screen: the UIBase with its type, and its operation manager on its menu (hidden until shown).</summary>
+    static M Screen<T, M>(Transform canvas, ALNOZOMsgEnum.UIType type) where T : UIBase where M : MonoBehaviour
+    {
+        T screen = Add<T>(typeof(T).Name, canvas);
+        screen.uiType = type;
+        M manager = Add<M>("Menu", screen.transform, false);
+        Set(screen, "go_Menu", manager.gameObject);
+        Set(screen, "operationManager", manager);
+        return manager;
     }
 
     static void MainUI()
@@ -137,6 +159,29 @@ public static class Scenes
         Set(center, "netInfoTypeMsgs", (ALNOZOMsgEnum.NetInfoType[])Enum.GetValues(typeof(ALNOZOMsgEnum.NetInfoType)));
         Add<GameTime>("GameTime");
         Add<UIManager>("UIManager");
+
+        Transform canvas = Obj("Canvas").transform;
+        UILoginOperationManager login = Screen<UILogin, UILoginOperationManager>(canvas, ALNOZOMsgEnum.UIType.UILogin);
+        Set(login, "btn_HaveMagicStone", Button("Btn_HaveMagicStone", login.transform, login, "OnBtnHaveMagicStoneClick"));
+        Button("Btn_DontHaveMagicStone", login.transform, login, "OnBtnDontHaveMagicStoneClick");
+        Button("Btn_TeachVideo", login.transform, login, "OnBtnTeachVideoClick");
+        Screen<UIConnecting, UIConnectingOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIConnecting);
+        UIConnectingFailOperationManager fail = Screen<UIConnectingFail, UIConnectingFailOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIConnectingFail);
+        Set(fail, "btn_Return", Button("Btn_Return", fail.transform, fail, "OnBtnReturnClick"));
+        Button("Btn_Reconnect", fail.transform, fail, "OnBtnReconnectClick");
+        Screen<UIConnectingSuccess, UIConnectingSuccessOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIConnectingSuccess);
+        UISetAgeOperationManager age = Screen<UISetAge, UISetAgeOperationManager>(canvas, ALNOZOMsgEnum.UIType.UISetAge);
+        for (int i = 4; i <= 8; i++)
+        {
+            Button button = Button("Btn_" + i, age.transform, age, "OnBtn" + i + "Click");
+            if (i == 4) Set(age, "btn_4", button);
+        }
+        UIMainOperationManager main = Screen<UIMain, UIMainOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIMain);
+        Set(main, "btn_Start", Button("Btn_Start", main.transform, main, "OnBtnStartClick"));
+        foreach (string method in new[] { "OnBtnHelpClick", "OnBtnShopClick", "OnBtnParentsSetting", "OnBtnEndlessClick", "OnBtnAchievementClick" })
+            Button("Btn_" + method.Replace("OnBtn", "").Replace("Click", ""), main.transform, main, method);
+        UIExitGameOperationManager exit = Screen<UIExitGame, UIExitGameOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIExitGame);
+        Set(exit, "Btn_Exit", Button("Btn_Exit", exit.transform, exit, "OnBtnExitGameClick"));
     }
 
     /// <summary>MainUI/VillageDestroyFixModels: a destroyed and a repaired model for every third level.</summary>
@@ -167,6 +212,13 @@ public static class Scenes
         TestScript test = Add<TestScript>("TestScript", canvas);
         foreach (string method in new[] { "OnBtnClick", "Test", "GameEndlessModel", "GameRandomModel", "RandomModel", "EndlessModel" })
             Button("Btn_" + method, test.transform, test, method);
+
+        Test console = Add<Test>("Test", canvas);
+        Set(console, "url", GlobalVariable.WebSocket_Url);
+        Set(console, "input_Msg", Add<InputField>("Input_Msg", console.transform));
+        Set(console, "txt_Info", Add<Text>("Txt_Info", console.transform));
+        foreach (string method in new[] { "Connect", "Send", "Close" })
+            Button("Btn_" + method, console.transform, console, method);
 
         Basics basics = Add<Basics>("Basics");
         basics.cubeA = Point("CubeA", null, new Vector3(2, 0, 0));

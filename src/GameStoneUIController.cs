@@ -1,5 +1,10 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
+/// <summary>
+/// 敲击魔法石：按下当前选中的按钮（菜单界面与游戏结束界面）
+/// </summary>
 public class GameStoneUIController : MonoBehaviour
 {
     private static GameStoneUIController _Instance;
@@ -14,14 +19,30 @@ public class GameStoneUIController : MonoBehaviour
 
     private void Awake()
     {
-        _Instance = this;
-    }
-
-    public void StoneGameUITapFocus()
-    {
+        if (_Instance == null)
+        {
+            _Instance = this;
+        }
     }
 
     public void StoneMainUITapFocus()
     {
+        PressSelectedButton();
+    }
+
+    public void StoneGameUITapFocus()
+    {
+        PressSelectedButton();
+    }
+
+    private void PressSelectedButton()
+    {
+        if (EventSystem.current.currentSelectedGameObject != null)
+        {
+            if (EventSystem.current.currentSelectedGameObject.GetComponent<Button>() != null)
+            {
+                EventSystem.current.currentSelectedGameObject.GetComponent<Button>().onClick.Invoke();
+            }
+        }
     }
 }

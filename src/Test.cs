@@ -38,7 +38,7 @@ public class Test : MonoBehaviour
         {
             str_log += "\tClose --> " + e.Reason;
         };
-        ws.ConnectAsync();
+        System.Threading.Tasks.Task.Run(ws.Connect);
     }
     private void Update()
     {
@@ -60,6 +60,6 @@ public class Test : MonoBehaviour
 
     public void Close()
     {
-        ws.CloseAsync();
+        System.Threading.Tasks.Task.Run(ws.Close);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIConnectingFail : UIBase
@@ -20,7 +21,18 @@ public class UIConnectingFail : UIBase
         _Instance = this;
     }
 
+    protected override IEnumerator IShow()
+    {
+        operationManager.SetData();
+        yield break;
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
     public void Release()
     {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIConnectingSuccess : UIBase
@@ -20,7 +21,19 @@ public class UIConnectingSuccess : UIBase
         _Instance = this;
     }
 
+    protected override IEnumerator IShow()
+    {
+        AudioManager.Instance.PlayWIFIConnectSuccessSound();
+        operationManager.SetData();
+        yield break;
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
     public void Release()
     {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

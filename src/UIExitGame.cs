@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIExitGame : UIBase
@@ -18,5 +19,11 @@ public class UIExitGame : UIBase
     private void OnEnable()
     {
         _Instance = this;
+    }
+
+    protected override IEnumerator IShow()
+    {
+        operationManager.SetDate();
+        yield break;
     }
 }

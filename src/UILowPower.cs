@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// 魔法石低电量提示
+/// </summary>
 public class UILowPower : MonoBehaviour
 {
     private static UILowPower _Instance;
@@ -12,12 +15,19 @@ public class UILowPower : MonoBehaviour
         }
     }
 
+    [SerializeField]
+    private GameObject go_Menu;
+
     private void Awake()
     {
-        _Instance = this;
+        if (_Instance == null)
+        {
+            _Instance = this;
+        }
     }
 
     public void Show()
     {
+        go_Menu.SetActive(true);
     }
 }

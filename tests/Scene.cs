@@ -20,6 +20,10 @@ static class Scene
     /// <summary>A new run of the game in that data folder: the engine and the game's static state start again.</summary>
     public static void Restart(string folder)
     {
+        // The old run's link ends with it, as the process of a real run would; the socket threads
+        // of earlier runs must not wait for the thread pool.
+        if (ALNOZOWebSocket.Instance != null) ALNOZOWebSocket.Instance.DisConnectAsync();
+        System.Threading.ThreadPool.SetMinThreads(32, 32);
         Engine.Reset(folder, typeof(MD).Assembly);
     }
 
@@ -33,6 +37,45 @@ static class Scene
         }
         return condition();
     }
+
+    /// <summary>As RunUntil, in real time: for waits on the stone over loopback.</summary>
+    public static bool RunLive(Func<bool> condition, float seconds)
+    {
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        double last = 0;
+        while (!condition())
+        {
+            double now = clock.Elapsed.TotalSeconds;
+            if (now > seconds) return condition();
+            Engine.Tick((float)(now - last));
+            last = now;
+            System.Threading.Thread.Sleep(10);
+        }
+        return true;
+    }
+
+    /// <summary>A device stand-in on a free loopback port.</summary>
+    public static MagicStoneServer Stone(int port = 0)
+    {
+        if (port == 0) port = FreePort();
+        MagicStoneServer stone = new MagicStoneServer(port, GlobalVariable.WebSocket_Password) { Print = line => { } };
+        stone.Start();
+        return stone;
+    }
+
+    public static int FreePort()
+    {
+        System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    public static string Url(int port) { return "ws://127.0.0.1:" + port; }
+
+    /// <summary>The screen showing.</summary>
+    public static string Screen { get { return UIBase.curretnUI ? UIBase.curretnUI.uiType.ToString() : "-"; } }
 
     /// <summary>Loads a scene named name whose objects build makes, as the scene file would.</summary>
     public static void Load(string name, Action build)
