@@ -118,15 +118,15 @@ public static class Scenes
         Add<ALNOZOWebSocket>("ALNOZOWebSocket", stone.transform);
         Add<GameStoneUIController>("GameStoneUIController", stone.transform);
         UILowPower lowPower = Add<UILowPower>("UILowPower", stone.transform);
-        Set(lowPower, "go_Menu", Obj("LowPowerNotice", lowPower.transform, false));
+        Set(lowPower, "go_Menu", Label(Obj("LowPowerNotice", lowPower.transform, false)));
 
         UIWIFICheck wifi = Add<UIWIFICheck>("UIWIFICheck");
         UIWIFICheckOperationManager check = Add<UIWIFICheckOperationManager>("Menu", wifi.transform, false);
         Set(wifi, "go_Menu", check.gameObject);
         Set(wifi, "operationManager", check);
-        Transform countDown = Obj("CountDown", check.transform).transform;
-        Transform reconnectFail = Obj("ReconnectFail", check.transform, false).transform;
-        Transform close = Obj("WIFIClose", check.transform, false).transform;
+        Transform countDown = Label(Obj("WIFICheckCountDown", check.transform)).transform;
+        Transform reconnectFail = Label(Obj("WIFIReconnectFail", check.transform, false)).transform;
+        Transform close = Label(Obj("WIFIClose", check.transform, false)).transform;
         Set(check, "go_CountDown", countDown.gameObject);
         Set(check, "go_ReconnectFail", reconnectFail.gameObject);
         Set(check, "go_WIFIClose", close.gameObject);
