@@ -107,13 +107,16 @@ public static class Program
     /// <summary>
     /// Presses the button the scene wires to Type.Method, as a tap on it would: only while it is
     /// showing, can be pressed and the event system takes input. A handler no button is wired to
-    /// (a key or a swipe handler) is called directly.
+    /// (a key or a swipe handler) is called directly. Where several objects hold the type, the
+    /// argument names the object (or one above it); a number is the handler's argument.
     /// </summary>
     public static string Click(string handler, string argument = null)
     {
         string[] parts = handler.Split('.');
-        MonoBehaviour target = Live().FirstOrDefault(b => b.GetType().Name == parts[0]);
-        if (target == null) return "no active " + parts[0];
+        bool isNumber = int.TryParse(argument, out int number);
+        MonoBehaviour target = Live().FirstOrDefault(b => b.GetType().Name == parts[0]
+            && (argument == null || isNumber || Named(b.transform, argument)));
+        if (target == null) return "no active " + parts[0] + (isNumber || argument == null ? "" : " in " + argument);
         Button button = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Button>(true))
             .FirstOrDefault(b => b.onClick.Targets(target, parts[1]));
         if (button != null)
@@ -121,8 +124,14 @@ public static class Program
             if (EventSystem.current != null && !EventSystem.current.enabled) return "input is off";
             return button.Press() ? "clicked " + button.name : button.name + " can't be pressed now";
         }
-        Engine.Call(target, parts[1], argument == null ? null : (object)int.Parse(argument));
+        Engine.Call(target, parts[1], isNumber ? (object)number : null);
         return "called " + handler;
+    }
+
+    static bool Named(Transform t, string name)
+    {
+        for (; t != null; t = t.parent) if (t.gameObject.name == name) return true;
+        return false;
     }
 
     static void TypeInto(string name, string text)

@@ -180,8 +180,180 @@ public static class Scenes
         Set(main, "btn_Start", Button("Btn_Start", main.transform, main, "OnBtnStartClick"));
         foreach (string method in new[] { "OnBtnHelpClick", "OnBtnShopClick", "OnBtnParentsSetting", "OnBtnEndlessClick", "OnBtnAchievementClick" })
             Button("Btn_" + method.Replace("OnBtn", "").Replace("Click", ""), main.transform, main, method);
+        Menus(canvas);
         UIExitGameOperationManager exit = Screen<UIExitGame, UIExitGameOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIExitGame);
         Set(exit, "Btn_Exit", Button("Btn_Exit", exit.transform, exit, "OnBtnExitGameClick"));
+    }
+
+    /// <summary>The menu screens behind the main menu.</summary>
+    static void Menus(Transform canvas)
+    {
+        UIHelpOperationManager help = Screen<UIHelp, UIHelpOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIHelp);
+        UIHelpPagePan[] pages = new UIHelpPagePan[4];
+        for (int i = 0; i < pages.Length; i++)
+        {
+            pages[i] = Add<UIHelpPagePan>("Page" + (i + 1), help.transform, false);
+            Set(pages[i], "frameAnims", new[] { FrameAnim("HelpPage" + (i + 1), pages[i].transform) });
+        }
+        Set(help, "pagesPan", pages);
+        Set(help, "btn_Pre", Button("Btn_Pre", help.transform, help, "OnBtnPreClick"));
+        Set(help, "btn_Next", Button("Btn_Next", help.transform, help, "OnBtnNextClick"));
+        Button("Btn_Return", help.transform, help, "OnBtnReturnClick");
+
+        UIShopOperationManager shop = Screen<UIShop, UIShopOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIShop);
+        Set(shop, "btn_Return", Button("Btn_Return", shop.transform, shop, "OnBtnReturnClick"));
+        Button("Btn_Buy", shop.transform, shop, "OnBtnBuyClick");
+
+        UIParentsSettingOperationManager parents = Screen<UIParentsSetting, UIParentsSettingOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIParentsSetting);
+        Set(parents, "btn_NoLimit", Add<Toggle>("Tgl_NoLimit", parents.transform));
+        Button("Btn_Return", parents.transform, parents, "OnBtnReturnClick");
+
+        WhatIsMagicStone(canvas);
+        Achievements(canvas);
+        LevelSelect(canvas);
+
+        UIGameEndlessOperationManager endless = Screen<UIGameEndless, UIGameEndlessOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIGameEndless);
+        UIGameEndlessBtn[] difficulties = new UIGameEndlessBtn[3];
+        int[] thresholds = { 15, 45, 90 };
+        for (int i = 0; i < 3; i++)
+        {
+            AllEnum.GameLevel level = (AllEnum.GameLevel)i;
+            difficulties[i] = Add<UIGameEndlessBtn>("Endless" + level, endless.transform);
+            Set(difficulties[i], "int_UnLockStarCount", thresholds[i]);
+            Set(difficulties[i], "gameLevel", level);
+            Button button = Button("Btn_" + level, difficulties[i].transform, difficulties[i], "OnBtnClick");
+            if (i == 0) Set(endless, "btn_Easy", button);
+        }
+        Set(endless, "endlessBtn", difficulties);
+        GameObject tip = Label(Obj("TipPan", endless.transform, false));
+        Set(endless, "go_TipPan", tip);
+        Set(endless, "btn_TipPanReturn", Button("Btn_TipPanReturn", tip.transform, endless, "OnBtnTipPanBackClick"));
+        Button("Btn_Back", endless.transform, endless, "OnBtnBackClick");
+    }
+
+    /// <summary>A frame animation that loads FrameAnims/folder/0..n-1 (art that is not here).</summary>
+    static FrameAnimTextrueResourcesLoad FrameAnim(string folder, Transform parent)
+    {
+        FrameAnimTextrueResourcesLoad anim = Add<FrameAnimTextrueResourcesLoad>("FrameAnim_" + folder, parent);
+        Set(anim, "str_ResourcesFloderPath", folder);
+        Set(anim, "int_FrameAnimsCount", 10);
+        return anim;
+    }
+
+    static void WhatIsMagicStone(Transform canvas)
+    {
+        UIWhatIsMagicStoneOperationManager guide = Screen<UIWhatIsMagicStone, UIWhatIsMagicStoneOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIWhatIsMagicStone);
+        Set(guide.transform.parent.GetComponent<UIWhatIsMagicStone>(), "go_Bg", Obj("Bg", guide.transform.parent, false));
+        SwipeTool swipe = Add<SwipeTool>("SwipeTool", guide.transform);
+        Set(Add<UIWhatIsMagicStoneDragScroll>("DragScroll", guide.transform), "swipeTool", swipe);
+        Set(guide, "go_TV", new[] { Label(Obj("TV", guide.transform)) });
+        Set(guide, "go_Phone", new[] { Label(Obj("Phone", guide.transform)) });
+        Set(guide, "btn_Select", Add<Button>("Btn_Select", guide.transform));
+        Set(guide, "btn_Return", Button("Btn_Return", guide.transform, guide, "OnBtnReturnClick"));
+        Set(guide, "btn_See", Button("Btn_See", guide.transform, guide, "OnBtnSeeClick"));
+        RectTransform pages = Add<RectTransform>("Pages", guide.transform);
+        Set(guide, "rectTransform_Pages", pages);
+        Transform[] pageList = new Transform[4];
+        for (int i = 0; i < pageList.Length; i++) pageList[i] = Obj("Page" + (i + 1), pages).transform;
+        Set(guide, "tr_Pages", pageList);
+        UIWhatIsMagicStonePageFrameAnim[] anims = new UIWhatIsMagicStonePageFrameAnim[2];
+        for (int i = 0; i < anims.Length; i++)
+        {
+            anims[i] = Add<UIWhatIsMagicStonePageFrameAnim>("PageAnim", pageList[i + 1]);
+            Set(anims[i], "frameAnims", new[] { FrameAnim("WhatIsMagicStone" + (i + 2), anims[i].transform) });
+        }
+        Set(guide, "pageFrameAnims", anims);
+        Set(guide, "txt_Page", Add<Text>("Txt_Page", guide.transform));
+        Set(guide, "txt_Info", Add<Text>("Txt_Info", guide.transform));
+        UIWhatIsMagicStoneParentControlPan quiz = Add<UIWhatIsMagicStoneParentControlPan>("ParentControl", guide.transform);
+        Set(guide, "parentControlPan", quiz);
+        GameObject quizPan = Label(Obj("ParentQuiz", quiz.transform, false));
+        Set(quiz, "go_Pan", quizPan);
+        Button("Btn_ParentControl", guide.transform, quiz, "Show");
+        foreach (string answer in new[] { "A", "B", "C", "D" }) Button("Btn_" + answer, quizPan.transform, quiz, "OnBtn" + answer + "Click");
+        Button("Btn_Close", quizPan.transform, quiz, "OnBtnCloseClick");
+        GameObject error = Label(Obj("QuizError", quizPan.transform, false));
+        Set(quiz, "go_ErrorPan", error);
+        Button("Btn_ErrorClose", error.transform, quiz, "OnBtnErrorClose");
+    }
+
+    static void Achievements(Transform canvas)
+    {
+        UIAchievementOperationManager achievements = Screen<UIAchievement, UIAchievementOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIAchievement);
+        Set(achievements, "txt_CurrentPieces", Add<Text>("Txt_CurrentPieces", achievements.transform));
+        Set(achievements, "btn_Get", Button("Btn_Get", achievements.transform, achievements, "OnBtnGetClick"));
+        Set(achievements, "btn_Return", Button("Btn_Return", achievements.transform, achievements, "OnBtnBackClick"));
+        UIAchievementMedal[] medals = new UIAchievementMedal[9];
+        for (int i = 0; i < medals.Length; i++)
+        {
+            medals[i] = Add<UIAchievementMedal>("Medal" + i, achievements.transform);
+            Set(medals[i], "int_MedalIndex", i);
+            GameObject[] pieces = new GameObject[3];
+            for (int p = 0; p < 3; p++) pieces[p] = Obj("Piece" + (p + 1), medals[i].transform, false);
+            Set(medals[i], "go_MedalPieces", pieces);
+            Set(medals[i], "go_Complete", Label(Obj("Medal" + i + "Complete", medals[i].transform, false)));
+            Set(medals[i], "go_Count", Obj("Count", medals[i].transform));
+            Set(medals[i], "txt_Current", Add<Text>("Txt_Medal" + i, medals[i].transform));
+        }
+        Set(achievements, "achievementMedals", medals);
+        Set(achievements, "int_MedalsTotalCount", 27);
+        GameObject tip = Label(Obj("QRCodeTip", achievements.transform, false));
+        Set(achievements, "go_TipPan", tip);
+        Set(achievements, "btn_TipReturn", Button("Btn_TipReturn", tip.transform, achievements, "OnBtnTipReturnClick"));
+        Set(achievements, "rawImg_QRCode", Add<RawImage>("RawImg_QRCode", tip.transform));
+    }
+
+    static void LevelSelect(Transform canvas)
+    {
+        UILevelSelectOperationManager select = Screen<UILevelSelect, UILevelSelectOperationManager>(canvas, ALNOZOMsgEnum.UIType.UILevelSelect);
+        UILevelSelcetLevelsPan levels = Add<UILevelSelcetLevelsPan>("LevelsPan", select.transform);
+        Set(select, "tr_UILevelSelectLevelsPan", levels.transform);
+        Set(select, "levelSelectLevelsPan", levels);
+        RectTransform content = Add<RectTransform>("Content", levels.transform);
+        Set(levels, "content", content);
+        Set(levels, "gridLayoutGroup", content.gameObject.AddComponent<GridLayoutGroup>());
+        NewObjectPooler pool = levels.gameObject.AddComponent<NewObjectPooler>();
+        Set(levels, "newObjectPooler", pool);
+        Set(pool, "tr_Parent", content);
+        Set(pool, "pooledObject", Engine.Prefab(LevelItem));
+
+        Transform buttons = Obj("Btns", select.transform).transform;
+        Set(select, "tr_Btns", buttons);
+        Set(select, "txt_Percent", Add<Text>("Txt_Percent", select.transform));
+        Set(select, "btn_Continue", Button("Btn_Continue", buttons, select, "OnBtnContinueClick"));
+        Set(select, "btn_Return", Button("Btn_Return", buttons, select, "OnBtnReturnClick"));
+        Button more = Button("Btn_MoreLevels", buttons, select, "OnBtnMoreLevelsClick");
+        Button down = Button("Btn_MoreLevelsDown", buttons, select, "OnBtnMoreLevelsDownClick", false);
+        Set(select, "btn_MoreLevels", more);
+        Set(select, "btn_MoreLevelsDown", down);
+        Set(select, "go_BtnMoreLevels", more.gameObject);
+        Set(select, "go_BtnMoreLevelsDown", down.gameObject);
+        LevelCountPan count = Add<LevelCountPan>("LevelCountPan", select.transform);
+        Set(count, "sp_LevelCounts", new Sprite[10]);
+        Set(select, "levelCountPan", count);
+        SeasonPan season = Add<SeasonPan>("SeasonPan", select.transform);
+        Set(season, "sp_Seasons", new Sprite[4]);
+        Set(season, "tex_Seasons", new Texture[4]);
+        Set(select, "seasonPan", season);
+    }
+
+    /// <summary>The level select's pooled item: a level badge with its lock, stars and number.</summary>
+    static GameObject LevelItem()
+    {
+        UILevelSelectLevelItem item = Add<UILevelSelectLevelItem>("LevelItem");
+        Set(item, "btn_LevelSelect", Button("Btn_LevelSelect", item.transform, item, "OnBtnLevelClick"));
+        Set(item, "go_IsLock", Obj("IsLock", item.transform, false));
+        Set(item, "go_ImgMask", Obj("ImgMask", item.transform, false));
+        Set(item, "go_StarBase", Obj("StarBase", item.transform));
+        GameObject[] stars = new GameObject[3];
+        for (int i = 0; i < 3; i++) stars[i] = Obj("Star" + (i + 1), item.transform, false);
+        Set(item, "go_Stars", stars);
+        UILevelSelectLevelItemCountPan count = Add<UILevelSelectLevelItemCountPan>("CountPan", item.transform);
+        Set(count, "sp_UnSelectCount", new Sprite[10]);
+        Set(count, "sp_SelectCount", new Sprite[10]);
+        Set(count, "sp_UnLockCount", new Sprite[10]);
+        Set(item, "countPan", count);
+        return item.gameObject;
     }
 
     /// <summary>MainUI/VillageDestroyFixModels: a destroyed and a repaired model for every third level.</summary>

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIGameEndless : UIBase
@@ -20,7 +21,15 @@ public class UIGameEndless : UIBase
         _Instance = this;
     }
 
+    protected override IEnumerator IShow()
+    {
+        operationManager.Reset();
+        operationManager.SetData();
+        yield break;
+    }
+
     public void ShowTipPan()
     {
+        operationManager.ShowTipPan();
     }
 }

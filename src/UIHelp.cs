@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIHelp : UIBase
@@ -20,11 +21,25 @@ public class UIHelp : UIBase
         _Instance = this;
     }
 
-    public void FocusBtn()
+    protected override IEnumerator IShow()
     {
+        operationManager.Reset();
+        operationManager.Init();
+        operationManager.Select();
+        yield break;
     }
 
+    public void FocusBtn()
+    {
+        operationManager.FocusBtn();
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
     public void Release()
     {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

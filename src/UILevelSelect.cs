@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UILevelSelect : UIBase
@@ -20,11 +21,25 @@ public class UILevelSelect : UIBase
         _Instance = this;
     }
 
-    public void FocusBtn()
+    protected override IEnumerator IShow()
     {
+        AudioManager.Instance.PlayUILevelSelectMusic();
+        operationManager.Reset();
+        operationManager.SetData();
+        yield break;
     }
 
+    public void FocusBtn()
+    {
+        operationManager.FocusBtn();
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
     public void Release()
     {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIShop : UIBase
@@ -20,11 +21,23 @@ public class UIShop : UIBase
         _Instance = this;
     }
 
-    public void FocusBtn()
+    protected override IEnumerator IShow()
     {
+        operationManager.SetData();
+        yield break;
     }
 
+    public void FocusBtn()
+    {
+        operationManager.FocusBtns();
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
     public void Release()
     {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

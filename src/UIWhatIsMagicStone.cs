@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIWhatIsMagicStone : UIBase
@@ -20,28 +21,55 @@ public class UIWhatIsMagicStone : UIBase
         _Instance = this;
     }
 
-    public void DragNextPage()
+    //介绍页的背景
+    [SerializeField]
+    private GameObject go_Bg;
+
+    protected override IEnumerator IShow()
     {
+        EventSystemController.Instance.ActiviteBtns();
+        operationManager.Reset();
+        operationManager.SetData();
+        yield break;
     }
 
-    public void DragPrePage()
+    protected override IEnumerator IHide()
     {
-    }
-
-    public void EnableInput()
-    {
-    }
-
-    public bool IsEnableInput()
-    {
-        return false;
-    }
-
-    public void Release()
-    {
+        go_Bg.SetActive(false);
+        yield break;
     }
 
     public void ShowBg()
     {
+        go_Bg.SetActive(true);
+    }
+
+    public void DragNextPage()
+    {
+        operationManager.DragNextPage();
+    }
+
+    public void DragPrePage()
+    {
+        operationManager.DragPrePage();
+    }
+
+    public void EnableInput()
+    {
+        operationManager.EnableInput();
+    }
+
+    public bool IsEnableInput()
+    {
+        return operationManager.Bool_EnableInput;
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程并释放帧动画
+    /// </summary>
+    public void Release()
+    {
+        StopAllCoroutines();
+        operationManager.ReleaseSources();
     }
 }
