@@ -8,7 +8,7 @@ using static Build;
 /// The game's scenes and prefabs, built from the real classes in src/ and linked as the scene files
 /// link them. The start and the tests both register them here.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
     /// <summary>The first scene: it only holds SplashController.</summary>
     public const string First = "Start";
@@ -21,12 +21,18 @@ public static class Scenes
         Engine.RegisterScene(AllEnum.GameScene.Loading.ToString(), Loading);
         Engine.RegisterScene(AllEnum.GameScene.MainUI.ToString(), MainUI);
         Engine.RegisterScene(Developer, DeveloperScripts);
+        Engine.RegisterScene(AllEnum.GameScene.MainGame.ToString(), MainGame);
+        for (int i = 0; i <= 15; i++)
+        {
+            int index = i;
+            Engine.RegisterResource("FixVillages/FixVillage_" + i, () => Engine.Prefab(() => FixVillage(index)));
+        }
         Engine.RegisterResource(GlobalVariable.FixModels_Path, VillageDestroyFixModels);
         for (int chapter = 1; chapter <= 4; chapter++)
             for (int slot = 1; slot <= 15; slot++)
             {
                 string path = "Levels/Level_" + chapter + "/Level_" + chapter + "_" + slot;
-                Engine.RegisterResource(path, () => Engine.Prefab(() => Obj(path)));
+                Engine.RegisterResource(path, () => Engine.Prefab(() => Level(path)));
             }
     }
 

@@ -1,63 +1,73 @@
 using UnityEngine;
 
+/// <summary>
+/// 关卡格子：能否行走，以及格子上的道具（机关、飞行、传送门、彩蛋、宝箱、落石门）
+/// </summary>
 public class GameLevelWayPoint : MonoBehaviour
 {
+    [SerializeField]
+    private AllEnum.GameWayPointType wayPointType = AllEnum.GameWayPointType.CanWalk;
+    [SerializeField]
+    private AllEnum.GameWayPointCanWalkType canWalkType = AllEnum.GameWayPointCanWalkType.Walk;
 
-    public bool CanEnterFallingStoneDoor()
+    public bool CanWalk()
     {
-        return false;
+        return wayPointType == AllEnum.GameWayPointType.CanWalk;
     }
 
-    public bool CanFly()
-    {
-        return false;
-    }
-
-    public bool CanFly2()
-    {
-        return false;
-    }
-
-    public bool CanGetEgg()
-    {
-        return false;
-    }
-
+    //宝箱所在的格子需要爬上去
     public bool CanPickUp()
     {
-        return false;
+        return canWalkType == AllEnum.GameWayPointCanWalkType.Jump;
     }
 
     public bool CanTriggerJiGuan()
     {
-        return false;
+        return canWalkType == AllEnum.GameWayPointCanWalkType.JiGuan;
     }
 
     public bool CanTriggerJiGuan2()
     {
-        return false;
+        return canWalkType == AllEnum.GameWayPointCanWalkType.JiGuan2;
+    }
+
+    public bool CanFly()
+    {
+        return canWalkType == AllEnum.GameWayPointCanWalkType.Fly;
+    }
+
+    public bool CanFly2()
+    {
+        return canWalkType == AllEnum.GameWayPointCanWalkType.Fly2;
     }
 
     public bool CanTriggerPortal()
     {
-        return false;
+        return canWalkType == AllEnum.GameWayPointCanWalkType.Poratl;
     }
 
     public bool CanTriggerPortal2()
     {
-        return false;
+        return canWalkType == AllEnum.GameWayPointCanWalkType.Portal2;
     }
 
-    public bool CanWalk()
+    public bool CanGetEgg()
     {
-        return false;
+        return canWalkType == AllEnum.GameWayPointCanWalkType.Egg;
     }
 
-    public void SetCanWayPointType(AllEnum.GameWayPointCanWalkType canWalkType)
+    public bool CanEnterFallingStoneDoor()
     {
+        return canWalkType == AllEnum.GameWayPointCanWalkType.FallingStoneDoor;
     }
 
-    public void SetWayPointType(AllEnum.GameWayPointType wayPointType)
+    public void SetCanWayPointType(AllEnum.GameWayPointCanWalkType canWalkTypeData)
     {
+        canWalkType = canWalkTypeData;
+    }
+
+    public void SetWayPointType(AllEnum.GameWayPointType wayPointTypeData)
+    {
+        wayPointType = wayPointTypeData;
     }
 }

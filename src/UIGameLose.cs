@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIGameLose : UIBase
@@ -18,5 +19,11 @@ public class UIGameLose : UIBase
     private void OnEnable()
     {
         _Instance = this;
+    }
+
+    protected override IEnumerator IShow()
+    {
+        operationManager.SetData();
+        yield break;
     }
 }

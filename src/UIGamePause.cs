@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIGamePause : UIBase
@@ -15,26 +16,59 @@ public class UIGamePause : UIBase
     [SerializeField]
     private UIGamePauseOperationManager operationManager;
 
+    //暂停菜单（显示暂停时当前界面仍是游戏界面）
+    [SerializeField]
+    private GameObject go_PauseMenu;
+
     private void OnEnable()
     {
         _Instance = this;
     }
 
-    public bool IsUIGamePauseHide()
+    /// <summary>
+    /// 暂停覆盖在游戏界面上，当前界面仍是游戏界面
+    /// </summary>
+    public new void Show()
     {
-        return false;
+        UIBase gameUI = curretnUI;
+        base.Show();
+        curretnUI = gameUI;
+    }
+
+    protected override IEnumerator IShow()
+    {
+        AudioManager.Instance.GamePauseSound();
+        operationManager.SetData();
+        yield break;
+    }
+
+    protected override IEnumerator IHide()
+    {
+        go_PauseMenu.SetActive(false);
+        yield break;
     }
 
     public bool IsUIGamePauseShow()
     {
-        return false;
+        return go_PauseMenu.activeSelf;
     }
 
-    public void Release()
+    public bool IsUIGamePauseHide()
     {
+        return !go_PauseMenu.activeSelf;
     }
 
     public void Select()
     {
+        operationManager.Select();
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
+    public void Release()
+    {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIGameWin : UIBase
@@ -20,11 +21,24 @@ public class UIGameWin : UIBase
         _Instance = this;
     }
 
-    public void FocusBtn()
+    protected override IEnumerator IShow()
     {
+        operationManager.Init();
+        operationManager.SetData();
+        yield break;
     }
 
+    public void FocusBtn()
+    {
+        operationManager.FocusBtn();
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
     public void Release()
     {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIPassGame : UIBase
@@ -20,11 +21,24 @@ public class UIPassGame : UIBase
         _Instance = this;
     }
 
-    public void Release()
+    protected override IEnumerator IShow()
     {
+        AudioManager.Instance.PlayEndStorySound();
+        operationManager.SetData();
+        yield break;
     }
 
     public void Select()
     {
+        operationManager.SetData();
+    }
+
+    /// <summary>
+    /// 离开场景前停止界面上的协程
+    /// </summary>
+    public void Release()
+    {
+        StopAllCoroutines();
+        operationManager.StopAllCoroutines();
     }
 }
