@@ -23,6 +23,7 @@ public static partial class Scenes
         UIManager uiManager = Add<UIManager>("UIManager");
         SpeakingAnimManager speaking = Add<SpeakingAnimManager>("SpeakingAnimManager", uiManager.transform);
         Set(speaking, "Anim_Speaking", new[] { Frames("Teaching", speaking.transform), Frames("FixVillage", speaking.transform), Frames("RandomInGuide", speaking.transform) });
+        Set(uiManager, "speakingAnimManager", speaking);
 
         Camera camera = Add<Camera>("Main Camera");
         GameCharacterController character = Character();

@@ -118,7 +118,7 @@ public static class Program
             && (argument == null || isNumber || Named(b.transform, argument)));
         if (target == null) return "no active " + parts[0] + (isNumber || argument == null ? "" : " in " + argument);
         Button button = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Button>(true))
-            .FirstOrDefault(b => b.onClick.Targets(target, parts[1]));
+            .Where(b => b.onClick.Targets(target, parts[1])).OrderBy(b => b.interactable && b.isActiveAndEnabled ? 0 : 1).FirstOrDefault();
         if (button != null)
         {
             if (EventSystem.current != null && !EventSystem.current.enabled) return "input is off";

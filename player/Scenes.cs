@@ -118,7 +118,7 @@ public static partial class Scenes
         Set(audio, "backgroudMusics", Clips("music", 4, 60f));
         Set(audio, "uiEffectsSounds", Clips("ui", 7, 0.5f));
         Set(audio, "levelEffectsSounds", Clips("level", 6, 1f));
-        Set(audio, "VoiceOverSounds", Clips("voice", 10, 3f));
+        Set(audio, "VoiceOverSounds", Clips("voice", 20, 3f));
         Set(audio, "VillageFixSounds", Clips("village", 20, 3f));
         Set(audio, "gameStorySounds", Clips("story", 1, 10f));
         Add<ALNOZOWebSocket>("ALNOZOWebSocket", stone.transform);

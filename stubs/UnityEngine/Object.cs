@@ -22,7 +22,13 @@ namespace UnityEngine
 
     public class Object
     {
-        public string name;
+        string objectName;
+        /// <summary>A component's name is its game object's, as in the engine.</summary>
+        public string name
+        {
+            get { return this is Component c && c.gameObject != null ? c.gameObject.name : objectName; }
+            set { if (this is Component c && c.gameObject != null) c.gameObject.name = value; else objectName = value; }
+        }
         internal bool destroyed;
 
         public static implicit operator bool(Object obj) { return !ReferenceEquals(obj, null) && !obj.destroyed; }
@@ -85,7 +91,6 @@ namespace UnityEngine
         internal void Attach(Component component)
         {
             component.gameObject = this;
-            component.name = name;
             components.Add(component);
         }
 
