@@ -164,7 +164,7 @@ public static partial class Scenes
         Set(teaching, "Pages", new CanvasGroup[4]);
         Set(teaching, "smalls", new CanvasGroup[8]);
         Set(teaching, "Btn_StartGame", Button("Btn_StartGame", teaching.transform, teaching, "EndTeaching"));
-        Set(teaching, "Btn_Skip", Button("Btn_Skip", teaching.transform, teaching, "EndTeaching"));
+        Set(teaching, "Btn_Skip", Button("Btn_Skip", teaching.transform, teaching, "EndTeaching", false));
         Set(game, "uiTeaching", teaching);
 
         UIEncouragePan encourage = Add<UIEncouragePan>("Encourage", game.transform, false);
