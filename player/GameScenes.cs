@@ -235,6 +235,21 @@ public static partial class Scenes
         Animation anim = village.gameObject.AddComponent<Animation>();
         foreach (string clip in new[] { "Idle", "Fix", "Fix1", "Fix2", "Fix3", "Idle1", "Idle2", "Idle3", "Idle4" }) anim[clip].length = 3f;
         Set(village, "anim", anim);
+        if (index == 15)
+        {
+            // The last villages (16 to 19) share this model; the last one is repaired by element balls.
+            FixParticleController particles = Add<FixParticleController>("FixParticles", village.transform);
+            ElementBallController[] balls = new ElementBallController[4];
+            for (int i = 0; i < balls.Length; i++)
+            {
+                balls[i] = Add<ElementBallController>("ElementBall" + (i + 1), particles.transform);
+                Set(balls[i], "v3_EndPos", new Vector3(0, 2, 0));
+            }
+            Set(particles, "elementBallsController", balls);
+            Set(particles, "explosionController", Set(Add<ExplosionController>("Explosion", particles.transform), "explosionSystem", new ParticleSystem[2]));
+            Set(particles, "windRotateController", Set(Add<WindRotateController>("WindRotate", particles.transform), "windRotateSystem", new ParticleSystem[2]));
+            Set(particles, "erekiBallsController", new[] { Add<ErekiBallController>("ErekiBall", particles.transform) });
+        }
         return village.gameObject;
     }
 }

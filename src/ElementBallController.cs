@@ -18,6 +18,7 @@ public class ElementBallController : MonoBehaviour
 
     public void DoAnim()
     {
+        gameObject.SetActive(true);
         particle_Ball.Play();
         transform.DOLocalMove(v3_EndPos, float_Duration).SetEase(Ease.InQuad);
     }
@@ -32,5 +33,6 @@ public class ElementBallController : MonoBehaviour
         transform.DOKill();
         transform.localPosition = v3_StartPos;
         particle_Ball.Stop();
+        gameObject.SetActive(false);
     }
 }

@@ -125,6 +125,9 @@ public class GameTests
 
         OpenLevel(59, folder: folder);
         Assert.Equal("UIGameWin_FixVillage", Run("[3,3,6,7,8]"));
+        Engine.Run(1f);
+        Assert.All(Object.FindObjectsOfType<ElementBallController>(), ball => Assert.True(ball.gameObject.activeSelf));
+        Assert.Equal(4, Object.FindObjectsOfType<ElementBallController>().Length);
         Program.Click("UIGameWin_FixVillageOperationManager.OnBtnFinishClick");
         Assert.True(Scene.RunUntil(() => Scene.Screen == "UIPassGame", 1f));
         Program.Click("UIPassGameOperationManager.OnBtnPassGameClick");
