@@ -22,12 +22,23 @@ public class ALNOZOWebSocket : MonoBehaviour
     private WebSocket ws;
     //石头回复"Stone connected"之后为true，直到连接关闭
     private bool bool_IsConnectingSuccess = false;
+    //连接已打开，等待发送密码
+    private volatile bool bool_IsOpened = false;
 
     private void Awake()
     {
         if (_Instance == null)
         {
             _Instance = this;
+        }
+    }
+
+    private void Update()
+    {
+        if (bool_IsOpened)
+        {
+            bool_IsOpened = false;
+            StoneNetMessageController.Instance.Connect_Password();
         }
     }
 
@@ -40,7 +51,11 @@ public class ALNOZOWebSocket : MonoBehaviour
         ws = socket;
         socket.OnOpen += (sender, e) =>
         {
-            StoneNetMessageController.Instance.Connect_Password();
+            // 密码在主线程发送：OnOpen返回之前到达的回复，websocket-sharp在.NET上无法派发
+            if (ws == socket)
+            {
+                bool_IsOpened = true;
+            }
         };
         socket.OnMessage += (sender, e) =>
         {

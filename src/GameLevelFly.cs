@@ -34,7 +34,7 @@ public class GameLevelFly : MonoBehaviour
     }
 
     /// <summary>
-    /// 生成的地图中，目标为飞行台所在格子的下一格
+    /// 生成的地图中，飞行台回到初始状态
     /// </summary>
     public void SetFlyData()
     {

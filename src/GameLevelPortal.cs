@@ -16,13 +16,11 @@ public class GameLevelPortal : MonoBehaviour
 
     private Transform tr_Character;
     private Transform tr_Child;
-    private Material mat;
 
     public void Init(Transform characterTransform, Transform child, Material mat)
     {
         tr_Character = characterTransform;
         tr_Child = child;
-        this.mat = mat;
     }
 
     public void Reset()

@@ -15,9 +15,9 @@ public class SaveLoadTests
         Scene.Restart(folder);
         Scene.Load("MainUI", () =>
         {
-            SaveLoadFileTool tool = Scene.Add<SaveLoadFileTool>("SaveLoadFileTool");
-            Scene.Set(tool, "txtAsset_LevelConfig", new TextAsset(Levels));
-            Scene.Set(tool, "txtAsset_UserInfo", new TextAsset(User));
+            SaveLoadFileTool tool = Build.Add<SaveLoadFileTool>("SaveLoadFileTool");
+            Build.Set(tool, "txtAsset_LevelConfig", new TextAsset(Levels));
+            Build.Set(tool, "txtAsset_UserInfo", new TextAsset(User));
         });
         Engine.Tick(0.02f);
     }

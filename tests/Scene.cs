@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -82,16 +81,5 @@ static class Scene
     {
         Engine.RegisterScene(name, build);
         Engine.LoadScene(name);
-    }
-
-    public static T Add<T>(string name) where T : Component
-    {
-        return new GameObject(name).AddComponent<T>();
-    }
-
-    /// <summary>Sets a serialized field, as the inspector does.</summary>
-    public static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 }

@@ -12,10 +12,10 @@ public class StoneMessageTests
         Scene.NewRun();
         Scene.Load("MainUI", () =>
         {
-            Scene.Add<StoneNetMessageController>("StoneNetMessageController");
-            center = Scene.Add<MsgSystemCenter>("MsgSystemCenter");
-            Scene.Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
-            Scene.Set(center, "netInfoTypeMsgs", new[] { ALNOZOMsgEnum.NetInfoType.StoneNetInfo });
+            Build.Add<StoneNetMessageController>("StoneNetMessageController");
+            center = Build.Add<MsgSystemCenter>("MsgSystemCenter");
+            Build.Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
+            Build.Set(center, "netInfoTypeMsgs", new[] { ALNOZOMsgEnum.NetInfoType.StoneNetInfo });
         });
     }
 

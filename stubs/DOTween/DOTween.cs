@@ -135,7 +135,6 @@ namespace DG.Tweening
             duration = Math.Max(duration, atPosition + t.TotalDuration);
             return this;
         }
-        public Sequence AppendInterval(float interval) { duration += interval; return this; }
 
         internal override void Startup() { }
 

@@ -47,10 +47,6 @@ namespace DG.Tweening
         {
             return V3(target, () => target.localScale, v => target.localScale = v, endValue, duration);
         }
-        public static TweenerCore<Vector3> DOScale(this Transform target, float endValue, float duration)
-        {
-            return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
-        }
         public static TweenerCore<float> DOScaleY(this Transform target, float endValue, float duration)
         {
             return F(target, () => target.localScale.y, v => target.localScale = new Vector3(target.localScale.x, v, target.localScale.z), endValue, duration);

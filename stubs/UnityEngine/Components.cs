@@ -54,15 +54,12 @@ namespace UnityEngine
         public string text { get { return content; } }
     }
 
-    public class Shader : Object { }
-
     public class Material : Object
     {
         public Texture mainTexture;
         public Color color = Color.white;
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         public Material() { }
-        public Material(Material source) { mainTexture = source.mainTexture; color = source.color; }
         public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetFloat(string name, float value) { floats[name] = value; }
     }
@@ -110,10 +107,8 @@ namespace UnityEngine
             pausedAt = float.NaN;
         }
         public void PlayDelayed(float delay) { startedAt = Now + delay; pausedAt = float.NaN; }
-        public void PlayOneShot(AudioClip oneShot) { }
         public void Stop() { startedAt = float.NaN; pausedAt = float.NaN; }
         public void Pause() { if (isPlaying) pausedAt = Now; }
-        public void UnPause() { if (!float.IsNaN(pausedAt)) Play(); }
     }
 
     public struct AnimatorStateInfo
@@ -139,8 +134,6 @@ namespace UnityEngine
         /// <summary>The behaviours the controller puts on its states (scene data).</summary>
         public readonly Dictionary<string, List<StateMachineBehaviour>> stateBehaviours = new Dictionary<string, List<StateMachineBehaviour>>();
         string state = "";
-        readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public string CurrentState { get { return state; } }
 
@@ -167,9 +160,6 @@ namespace UnityEngine
 
         public void StopPlayback() { }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return Info(state); }
-        public void SetTrigger(string name) { Play(name); }
-        public void SetInteger(string name, int value) { ints[name] = value; }
-        public void SetBool(string name, bool value) { bools[name] = value; }
     }
 
     public class AnimationState
@@ -207,12 +197,10 @@ namespace UnityEngine
             return true;
         }
         public void Stop() { playing = null; }
-        public void Stop(string name) { if (playing == name) playing = null; }
         public bool isPlaying
         {
             get { return playing != null && (wrapMode == WrapMode.Loop || Time.time < playedAt + this[playing].length); }
         }
-        public bool IsPlaying(string name) { return playing == name && isPlaying; }
     }
 
     public class ParticleSystem : Component
@@ -239,7 +227,6 @@ namespace UnityEngine
     {
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
-        public static Camera main { get { return FindObjectOfType<Camera>(); } }
     }
 
     public class Collider : Component
@@ -247,10 +234,6 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
     }
-
-    public class BoxCollider : Collider { }
-
-    public class Light : Behaviour { }
 
     public class CanvasGroup : Component
     {

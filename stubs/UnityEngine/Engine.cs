@@ -15,7 +15,7 @@ namespace UnityEngine
     {
         static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<(float due, Action action, object owner)> delays = new List<(float, Action, object)>();
+        static readonly List<(float due, Action action)> delays = new List<(float, Action)>();
         static readonly List<Object> toDestroy = new List<Object>();
         static readonly List<GameObject> building = new List<GameObject>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -367,9 +367,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void Delay(float seconds, Action action, object owner = null) { delays.Add((Time.time + seconds, action, owner)); }
+        internal static void Delay(float seconds, Action action) { delays.Add((Time.time + seconds, action)); }
         internal static void LateFrameOnce(Action action) { Delay(0f, action); }
-        internal static void CancelDelays(object owner) { delays.RemoveAll(d => d.owner == owner); }
 
         // ---- Instantiate ---------------------------------------------------------------------
 

@@ -48,35 +48,32 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         static readonly bool[] mouseHeld = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
         public static Vector3 mousePosition;
         public static Touch[] touches = new Touch[0];
-        public static int touchCount { get { return touches.Length; } }
 
         internal static void Clear()
         {
-            held.Clear(); down.Clear(); up.Clear();
+            down.Clear(); up.Clear();
             Array.Clear(mouseHeld, 0, 3); Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
             touches = new Touch[0];
         }
 
-        /// <summary>The start taps a key: down (and held) this frame, up the next.</summary>
-        public static void PressKey(KeyCode key) { down.Add(key); held.Add(key); }
+        /// <summary>The start taps a key: down this frame, up the next.</summary>
+        public static void PressKey(KeyCode key) { down.Add(key); }
         public static void PressMouse(int button, Vector3 position) { mousePosition = position; mouseDown[button] = mouseHeld[button] = true; }
         public static void ReleaseMouse(int button, Vector3 position) { mousePosition = position; mouseUp[button] = mouseHeld[button]; mouseHeld[button] = false; }
 
         internal static void EndFrame()
         {
             up.Clear();
-            foreach (KeyCode key in down) { held.Remove(key); up.Add(key); }
+            up.UnionWith(down);
             down.Clear();
             Array.Clear(mouseDown, 0, 3);
             Array.Clear(mouseUp, 0, 3);
         }
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetMouseButton(int button) { return mouseHeld[button]; }
         public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
@@ -86,18 +83,14 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
         public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
     }
-
-    public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer, LinuxPlayer }
 
     public static class Application
     {
         public static string persistentDataPath = Path.GetTempPath();
         public static string version = "1.0";
-        public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 
         public static void Quit()
         {
@@ -142,9 +135,6 @@ namespace UnityEngine
         {
             return values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
         }
-        public static void SetString(string key, string value) { values[key] = value; Save(); }
-        public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out string v) ? v : defaultValue; }
-        public static void DeleteKey(string key) { values.Remove(key); Save(); }
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
@@ -154,7 +144,6 @@ namespace UnityEngine
         public static int sleepTimeout = SleepTimeout.SystemSetting;
         public static int width = 1920;
         public static int height = 1080;
-        public static float dpi = 160;
     }
 
     /// <summary>Immediate-mode GUI: nothing is drawn here.</summary>
@@ -162,13 +151,10 @@ namespace UnityEngine
 
     public static class QualitySettings { public static int masterTextureLimit; }
 
-    public static class SystemInfo { public static string deviceModel = "Stand-in"; }
-
     public static class Resources
     {
         public static Object Load(string path) { return Engine.LoadResource(path); }
         public static Object Load(string path, Type systemTypeInstance) { return Load(path); }
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
         public static ResourceRequest LoadAsync(string path) { return new ResourceRequest(path); }
         public static ResourceRequest LoadAsync(string path, Type type) { return new ResourceRequest(path); }
         public static AsyncOperation UnloadUnusedAssets() { AsyncOperation done = new AsyncOperation(); done.Complete(); return done; }
