@@ -12,12 +12,13 @@ public static partial class Scenes
         ("Walk", 1f), ("JumpLeft", 0.6f), ("JumpRight", 0.6f), ("GoUpstaris", 1.2f), ("Mistake", 1.5f), ("PickUp", 1.5f),
     };
 
-    static void MainGame()
+    /// <summary>What every game scene holds: the managers, the character and the camera, the game screen with pause and lose, and GameController.</summary>
+    static (GameController controller, GameModelController model, GameCharacterController character, Camera camera, Transform canvas, UIManager uiManager) GameScene()
     {
         Managers();
         EventSystemObject();
         MsgSystemCenter center = Add<MsgSystemCenter>("MsgSystemCenter");
-        Set(center, "uiTypeMsgs", (ALNOZOMsgEnum.UIType[])System.Enum.GetValues(typeof(ALNOZOMsgEnum.UIType)));
+        Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
         Set(center, "netInfoTypeMsgs", (ALNOZOMsgEnum.NetInfoType[])System.Enum.GetValues(typeof(ALNOZOMsgEnum.NetInfoType)));
 
         UIManager uiManager = Add<UIManager>("UIManager");
@@ -27,14 +28,8 @@ public static partial class Scenes
 
         Camera camera = Add<Camera>("Main Camera");
         GameCharacterController character = Character();
-        GameLevelsController levels = Add<GameLevelsController>("Levels");
-        Set(levels, "tr_Character", character.transform);
-        Set(levels, "tr_Child", ((GameCharacterAction)Get(character, "characterAction")).transform.GetChild(0));
-        Set(levels, "camera_Main", camera);
-        Set(levels, "tr_Camera", camera.transform);
         GameModelController model = Add<GameModelController>("GameModelController");
         Set(model, "gameCharacterController", character);
-        Set(model, "gameLevelsController", levels);
 
         Transform canvas = Obj("Canvas").transform;
         UIGameOperationManager game = GameScreen(canvas, uiManager);
@@ -49,6 +44,23 @@ public static partial class Scenes
         Set(lose, "btn_Replay", Button("Btn_Replay", lose.transform, lose, "OnBtnReplayClick"));
         Set(lose, "txt_Info", Add<Text>("Txt_Info", lose.transform));
         Set(lose, "int_CountDownTime", 3);
+
+        GameController controller = Add<GameController>("GameController");
+        Set(controller, "gameModelController", model);
+        Set(controller, "uiManager", uiManager);
+        Set(controller, "uiGameOperationManager", game);
+        return (controller, model, character, camera, canvas, uiManager);
+    }
+
+    static void MainGame()
+    {
+        var (controller, model, character, camera, canvas, _) = GameScene();
+        GameLevelsController levels = Add<GameLevelsController>("Levels");
+        Set(levels, "tr_Character", character.transform);
+        Set(levels, "tr_Child", ((GameCharacterAction)Get(character, "characterAction")).transform.GetChild(0));
+        Set(levels, "camera_Main", camera);
+        Set(levels, "tr_Camera", camera.transform);
+        Set(model, "gameLevelsController", levels);
 
         UIGameWinOperationManager win = Screen<UIGameWin, UIGameWinOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIGameWin);
         Set(win, "btn_NextLevel", Button("Btn_NextLevel", win.transform, win, "OnBtnNextLevelClick"));
@@ -74,10 +86,6 @@ public static partial class Scenes
         UIPassGameOperationManager pass = Screen<UIPassGame, UIPassGameOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIPassGame);
         Set(pass, "btn_PassGame", Button("Btn_PassGame", pass.transform, pass, "OnBtnPassGameClick"));
 
-        GameController controller = Add<GameController>("GameController");
-        Set(controller, "gameModelController", model);
-        Set(controller, "uiManager", uiManager);
-        Set(controller, "uiGameOperationManager", game);
         Set(controller, "uiGameWinOperationManager", win);
 
         TestStoneClick stoneClick = Add<TestStoneClick>("TestStoneClick", canvas);

@@ -165,6 +165,32 @@ public static class Program
             lines.Add("text " + text.name + ": " + text.text);
         GameObject selected = EventSystem.current ? EventSystem.current.currentSelectedGameObject : null;
         lines.Add("selected: " + (selected ? selected.name : "-"));
+        if (swapmap_EndLess.Instance) lines.AddRange(Map());
         return string.Join(Environment.NewLine, lines);
+    }
+
+    /// <summary>
+    /// The generated map as the camera sees it, the far row on top and the character starting up:
+    /// S start, T target, E egg, D falling-stone door, . walkable, # not.
+    /// </summary>
+    static IEnumerable<string> Map()
+    {
+        GameLevelWayPoint[] points = swapmap_EndLess.Instance.GetMapWayPoint();
+        int width = swapmap_EndLess.Instance.GetGoStraght_GridPlus();
+        // Easy and random maps number their columns to the left, Medium and Hard ones to the right.
+        bool leftward = MD.gameModel == AllEnum.GameModel.Random || MD.gameLevel == AllEnum.GameLevel.Easy;
+        yield return "map: " + MD.gameModel + " " + MD.gameLevel + ", round " + MD.gameEndlessLevelCount + ", eggs " + MD.gameRandomEggCount + ", right way " + swapmap_EndLess.Instance.GetRightWayCount() + " blocks";
+        for (int row = points.Length / width - 1; row >= 0; row--)
+        {
+            char[] line = new char[width];
+            for (int i = 0; i < width; i++)
+            {
+                int index = row * width + (leftward ? width - 1 - i : i);
+                GameLevelWayPoint point = points[index];
+                line[i] = index == swapmap_EndLess.Instance.GetStartWayPointIndex() ? 'S' : !point.CanWalk() ? '#' : point.CanPickUp() ? 'T'
+                    : point.CanGetEgg() ? 'E' : point.CanEnterFallingStoneDoor() ? 'D' : '.';
+            }
+            yield return "  " + new string(line);
+        }
     }
 }

@@ -22,6 +22,8 @@ public static partial class Scenes
         Engine.RegisterScene(AllEnum.GameScene.MainUI.ToString(), MainUI);
         Engine.RegisterScene(Developer, DeveloperScripts);
         Engine.RegisterScene(AllEnum.GameScene.MainGame.ToString(), MainGame);
+        Engine.RegisterScene(AllEnum.GameScene.MainGame_Endless.ToString(), MainGameEndless);
+        Engine.RegisterScene(AllEnum.GameScene.MainGame_Random.ToString(), MainGameRandom);
         for (int i = 0; i <= 15; i++)
         {
             int index = i;

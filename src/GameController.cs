@@ -39,15 +39,19 @@ public class GameController : MonoBehaviour
         AudioManager.Instance.PlayGameBackgroundMusic();
         UIGame.Instance.Show();
         Reset();
-        // 第一关先播放教学
+        // 第一关先播放教学；随机模式的前几次先播放随机模式的教学
         if (MD.gameModel == AllEnum.GameModel.Normal && MD.gameLevelIndex == 0)
         {
             uiGameOperationManager.Teaching();
         }
+        else if (MD.gameModel == AllEnum.GameModel.Random && MD.userInfoData.ShowRandomTeachingTimes < GlobalVariable.ShowRandomGuideTimes)
+        {
+            UIGameRandomTeaching.Instance.Show();
+        }
     }
 
     /// <summary>
-    /// 关卡回到开始：模型、小人、界面与计时
+    /// 关卡回到开始：模型、小人、界面与计时。无尽、随机模式每次生成一张新地图
     /// </summary>
     public void Reset()
     {
@@ -57,9 +61,13 @@ public class GameController : MonoBehaviour
                 gameModelController.Reset();
                 break;
             case AllEnum.GameModel.Endless:
+                MapGenerator.Instance.CreateMap();
+                gameModelController.StartEndlessModelGame();
                 gameModelController.Reset_Endless();
                 break;
             case AllEnum.GameModel.Random:
+                MapGenerator.Instance.CreateMap();
+                gameModelController.StartEndlessModelGame();
                 gameModelController.Reset_Random();
                 break;
         }

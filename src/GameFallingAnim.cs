@@ -2,7 +2,7 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// 落石门从空中落到格子上
+/// 落石门从空中落到格子上；前几次显示随机模式的引导
 /// </summary>
 public class GameFallingAnim : MonoBehaviour
 {
@@ -16,5 +16,9 @@ public class GameFallingAnim : MonoBehaviour
         float y = transform.localPosition.y;
         transform.localPosition += new Vector3(0, float_FallingHeight, 0);
         transform.DOLocalMoveY(y, float_FallingDuration).SetEase(Ease.InQuad);
+        if (MD.userInfoData.ShowRandomInGuideTimes < GlobalVariable.ShowRandomGuideTimes)
+        {
+            UIGameRandomInGuide.Instance.Show();
+        }
     }
 }

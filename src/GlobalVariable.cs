@@ -58,6 +58,8 @@ public class GlobalVariable : MonoBehaviour {
     /*********Level通用数据*********/
     public static int LevelRandomCount = 6;
     public static int LevelEndlessRandomCount = 5;
+    //随机模式的引导和教学只在前几次显示
+    public static int ShowRandomGuideTimes = 3;
     /// <summary>
     /// One entry per level in order, 60 in all; index by level number from 0, so level 1 uses
     /// (20,15,10). The three values look tied to Easy, Medium and Hard, so adding levels needs a

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class UIGameEndlessWin : UIBase
@@ -18,5 +19,12 @@ public class UIGameEndlessWin : UIBase
     private void OnEnable()
     {
         _Instance = this;
+    }
+
+    protected override IEnumerator IShow()
+    {
+        operationManager.Reset();
+        operationManager.SetData();
+        yield break;
     }
 }
