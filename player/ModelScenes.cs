@@ -17,6 +17,7 @@ public static partial class Scenes
 
         UIGameRandomInGuideOperationManager guide = Screen<UIGameRandomInGuide, UIGameRandomInGuideOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIRandomIn);
         UIGameRandomInGuide guideScreen = guide.transform.parent.GetComponent<UIGameRandomInGuide>();
+        guide.name = "FallingStoneGuide";
         Label(guide.gameObject);
         Set(guideScreen, "go_Guide", guide.gameObject);
         Set(guideScreen, "btn_StartRandomGame", Button("Btn_StartRandomGame", guide.transform, guide, "OnBtnStartRandomGameClick"));
@@ -60,6 +61,7 @@ public static partial class Scenes
 
         UIGameRandomTeachingOperationManager teaching = Screen<UIGameRandomTeaching, UIGameRandomTeachingOperationManager>(canvas, ALNOZOMsgEnum.UIType.UiRandomTeaching);
         UIGameRandomTeaching teachingScreen = teaching.transform.parent.GetComponent<UIGameRandomTeaching>();
+        teaching.name = "RandomTeaching";
         Label(teaching.gameObject);
         Set(teachingScreen, "go_Teaching", teaching.gameObject);
         Set(teachingScreen, "btn_StartRandomGame", Button("Btn_StartRandomGame", teaching.transform, teaching, "OnBtnStartRandomGameClick"));

@@ -179,7 +179,8 @@ public static class Program
         int width = swapmap_EndLess.Instance.GetGoStraght_GridPlus();
         // Easy and random maps number their columns to the left, Medium and Hard ones to the right.
         bool leftward = MD.gameModel == AllEnum.GameModel.Random || MD.gameLevel == AllEnum.GameLevel.Easy;
-        yield return "map: " + MD.gameModel + " " + MD.gameLevel + ", round " + MD.gameEndlessLevelCount + ", eggs " + MD.gameRandomEggCount + ", right way " + swapmap_EndLess.Instance.GetRightWayCount() + " blocks";
+        yield return "map: " + (MD.gameModel == AllEnum.GameModel.Random ? "Random, eggs " + MD.gameRandomEggCount : "Endless " + MD.gameLevel + ", round " + MD.gameEndlessLevelCount)
+            + ", right way " + swapmap_EndLess.Instance.GetRightWayCount() + " blocks";
         for (int row = points.Length / width - 1; row >= 0; row--)
         {
             char[] line = new char[width];

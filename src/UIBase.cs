@@ -20,9 +20,14 @@ public class UIBase : MonoBehaviour {
     private void Awake()
     {
         // Registered in Awake under the UI type's name, so each screen listens for its own name;
-        // uiType must be set in the Inspector before Awake. There is no matching removal, so
-        // handlers of destroyed screens stay in the hub.
+        // uiType must be set in the Inspector before Awake. OnDestroy removes it again.
         MsgSystem.AddEvent(MsgType.UIMessage, uiType.ToString(), GoHandler);
+    }
+
+    //界面随场景销毁后不再接收消息
+    private void OnDestroy()
+    {
+        MsgSystem.RemoveEvent(MsgType.UIMessage, uiType.ToString(), GoHandler);
     }
 
     /// <summary>

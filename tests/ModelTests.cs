@@ -42,7 +42,13 @@ public class ModelTests
     static void OpenEndless(string button, int guideTimes = 0)
     {
         MainUI();
-        MD.userInfoData.ShowRandomInGuideTimes = guideTimes;
+        SaveLoadFileTool.SaveUserWatchRandomInGuideTimeData(guideTimes);
+        EndlessMenu(button);
+    }
+
+    /// <summary>From the login screen (no stone here) to the main menu, the endless menu and the difficulty's button.</summary>
+    static void EndlessMenu(string button)
+    {
         Assert.StartsWith("clicked", Program.Click("UILoginOperationManager.OnBtnTeachVideoClick"));
         Engine.Run(0.1f);
         Assert.StartsWith("clicked", Program.Click("UIMainOperationManager.OnBtnEndlessClick"));
@@ -117,8 +123,13 @@ public class ModelTests
         Assert.True(Scene.RunUntil(() => Scene.Screen == "UIGame", 1f));
         Assert.Equal("UIGameWinEndless", Run(WayProgram()));
 
+        // Back to the menu and into endless again: a new count.
         Assert.StartsWith("clicked", Program.Click("UIGameEndlessWinOperationManager.OnBtnReturnClick"));
-        Assert.True(Scene.RunUntil(() => Engine.ActiveScene == "MainUI", 5f));
+        Assert.True(Scene.RunUntil(() => Scene.Screen == "UILogin", 8f));
+        foreach (LevelData level in MD.levelConfigData.LevelConfig) level.levelStarsCount = 3;
+        EndlessMenu("EndlessEasy");
+        Assert.Equal("UIGameWinEndless", Run(WayProgram()));
+        Assert.Equal("1", Field<Text>(Find<UIGameEndlessWinOperationManager>(), "txt_LevelCount").text);
     }
 
     [Fact]
