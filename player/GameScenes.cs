@@ -18,6 +18,7 @@ public static partial class Scenes
         Managers();
         EventSystemObject();
         MsgSystemCenter center = Add<MsgSystemCenter>("MsgSystemCenter");
+        // Every screen listens for its own type (UIBase): UI types listed here too would show a screen twice.
         Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
         Set(center, "netInfoTypeMsgs", (ALNOZOMsgEnum.NetInfoType[])System.Enum.GetValues(typeof(ALNOZOMsgEnum.NetInfoType)));
 

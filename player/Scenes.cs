@@ -163,7 +163,8 @@ public static partial class Scenes
         Set(data, "txtAsset_LevelConfig", Text("LevelConfig.json"));
         Set(data, "txtAsset_UserInfo", Text("UserInfo.json"));
         MsgSystemCenter center = Add<MsgSystemCenter>("MsgSystemCenter");
-        Set(center, "uiTypeMsgs", (ALNOZOMsgEnum.UIType[])Enum.GetValues(typeof(ALNOZOMsgEnum.UIType)));
+        // Every screen listens for its own type (UIBase): UI types listed here too would show a screen twice.
+        Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
         Set(center, "netInfoTypeMsgs", (ALNOZOMsgEnum.NetInfoType[])Enum.GetValues(typeof(ALNOZOMsgEnum.NetInfoType)));
         Add<GameTime>("GameTime");
         Add<UIManager>("UIManager");
