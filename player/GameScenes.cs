@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using static Build;
@@ -103,7 +104,7 @@ public static partial class Scenes
         return frames;
     }
 
-    /// <summary>The character: root (placed by the level), action, model with its animator, tip.</summary>
+    /// <summary>The character: root (placed by the level), action, model with its animator (its state behaviours as the controller asset puts them), tip.</summary>
     static GameCharacterController Character()
     {
         GameCharacterController character = Add<GameCharacterController>("Character");
@@ -112,6 +113,9 @@ public static partial class Scenes
         AnimationClip[] clips = new AnimationClip[CharacterClips.Length];
         for (int i = 0; i < clips.Length; i++) clips[i] = new AnimationClip { name = CharacterClips[i].name, length = CharacterClips[i].length };
         animator.runtimeAnimatorController.animationClips = clips;
+        animator.stateBehaviours["JumpLeft"] = new List<StateMachineBehaviour> { new GameCharacterAnimState_JumpLeft() };
+        animator.stateBehaviours["JumpRight"] = new List<StateMachineBehaviour> { new GameCharacterAnimState_JumpRight() };
+        animator.stateBehaviours["GoUpstaris"] = new List<StateMachineBehaviour> { new GameCharacterAnimState_GoUpstaris() };
         GameCharacterAnim anim = action.gameObject.AddComponent<GameCharacterAnim>();
         Set(anim, "animator", animator);
         Set(anim, "tr_Character", animator.transform);

@@ -15,7 +15,7 @@ public static partial class Scenes
         Button("Btn_Return", win.transform, win, "OnBtnReturnClick");
         Set(win, "sps_Win", new Sprite[3]);
 
-        UIGameRandomInGuideOperationManager guide = Screen<UIGameRandomInGuide, UIGameRandomInGuideOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIRandomIn);
+        UIGameRandomInGuideOperationManager guide = Screen<UIGameRandomInGuide, UIGameRandomInGuideOperationManager>(canvas, ALNOZOMsgEnum.UIType.UIRandomIn, linked: false);
         UIGameRandomInGuide guideScreen = guide.transform.parent.GetComponent<UIGameRandomInGuide>();
         guide.name = "FallingStoneGuide";
         Label(guide.gameObject);
@@ -59,7 +59,7 @@ public static partial class Scenes
         Set(end, "btn_Return", Button("Btn_Return", end.transform, win, "OnBtnReturnClick"));
         Set(eggs, "uiGameWinEggEnd", end);
 
-        UIGameRandomTeachingOperationManager teaching = Screen<UIGameRandomTeaching, UIGameRandomTeachingOperationManager>(canvas, ALNOZOMsgEnum.UIType.UiRandomTeaching);
+        UIGameRandomTeachingOperationManager teaching = Screen<UIGameRandomTeaching, UIGameRandomTeachingOperationManager>(canvas, ALNOZOMsgEnum.UIType.UiRandomTeaching, linked: false);
         UIGameRandomTeaching teachingScreen = teaching.transform.parent.GetComponent<UIGameRandomTeaching>();
         teaching.name = "RandomTeaching";
         Label(teaching.gameObject);

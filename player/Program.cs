@@ -99,31 +99,29 @@ public static class Program
         return 0;
     }
 
-    static IEnumerable<MonoBehaviour> Live()
-    {
-        return Engine.Roots().SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>(true)).Where(b => b.isActiveAndEnabled);
-    }
-
     /// <summary>
     /// Presses the button the scene wires to Type.Method, as a tap on it would: only while it is
-    /// showing, can be pressed and the event system takes input. A handler no button is wired to
-    /// (a key or a swipe handler) is called directly. Where several objects hold the type, the
-    /// argument names the object (or one above it); a number is the handler's argument.
+    /// showing, can be pressed and the event system takes input (the handler's own object may be
+    /// hidden). A handler no button is wired to (a key or a swipe handler) is called directly on an
+    /// active object. Where several objects hold the type, the argument names the object (or one
+    /// above it); a number is the handler's argument.
     /// </summary>
     public static string Click(string handler, string argument = null)
     {
         string[] parts = handler.Split('.');
         bool isNumber = int.TryParse(argument, out int number);
-        MonoBehaviour target = Live().FirstOrDefault(b => b.GetType().Name == parts[0]
-            && (argument == null || isNumber || Named(b.transform, argument)));
-        if (target == null) return "no active " + parts[0] + (isNumber || argument == null ? "" : " in " + argument);
+        List<MonoBehaviour> targets = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>(true))
+            .Where(b => b.GetType().Name == parts[0] && (argument == null || isNumber || Named(b.transform, argument))).ToList();
         Button button = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Button>(true))
-            .Where(b => b.onClick.Targets(target, parts[1])).OrderBy(b => b.interactable && b.isActiveAndEnabled ? 0 : 1).FirstOrDefault();
+            .Where(b => targets.Any(t => b.onClick.Targets(t, parts[1]))).OrderBy(b => b.interactable && b.isActiveAndEnabled ? 0 : 1).FirstOrDefault();
         if (button != null)
         {
-            if (EventSystem.current != null && !EventSystem.current.enabled) return "input is off";
+            BaseInputModule input = EventSystem.current ? EventSystem.current.GetComponent<BaseInputModule>() : null;
+            if (input == null || !input.enabled) return "input is off";
             return button.Press() ? "clicked " + button.name : button.name + " can't be pressed now";
         }
+        MonoBehaviour target = targets.FirstOrDefault(b => b.isActiveAndEnabled);
+        if (target == null) return "no active " + parts[0] + (isNumber || argument == null ? "" : " in " + argument);
         Engine.Call(target, parts[1], isNumber ? (object)number : null);
         return "called " + handler;
     }

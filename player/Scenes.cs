@@ -41,6 +41,7 @@ public static partial class Scenes
     static EventSystem EventSystemObject()
     {
         EventSystem eventSystem = Add<EventSystem>("EventSystem");
+        eventSystem.gameObject.AddComponent<StandaloneInputModule>();
         eventSystem.gameObject.AddComponent<EventSystemController>();
         return eventSystem;
     }
@@ -144,14 +145,14 @@ public static partial class Scenes
         Set(check, "btn_Quit", Button("Btn_Quit", close, check, "OnBtnQuitClick"));
     }
 
-    /// <summary>A screen: the UIBase with its type, and its operation manager on its menu (hidden until shown).</summary>
-    static M Screen<T, M>(Transform canvas, ALNOZOMsgEnum.UIType type) where T : UIBase where M : MonoBehaviour
+    /// <summary>A screen: the UIBase with its type, and its operation manager on its menu (hidden until shown), linked as its operationManager.</summary>
+    static M Screen<T, M>(Transform canvas, ALNOZOMsgEnum.UIType type, bool linked = true) where T : UIBase where M : MonoBehaviour
     {
         T screen = Add<T>(typeof(T).Name, canvas);
         screen.uiType = type;
         M manager = Add<M>("Menu", screen.transform, false);
         Set(screen, "go_Menu", manager.gameObject);
-        Set(screen, "operationManager", manager);
+        if (linked) Set(screen, "operationManager", manager);
         return manager;
     }
 

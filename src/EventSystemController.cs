@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// 开关按钮输入（通过EventSystem）
+/// 开关按钮输入（通过EventSystem的输入模块）和EventSystem本身
+/// 挂在场景的EventSystem物体上
 /// </summary>
 public class EventSystemController : MonoBehaviour
 {
@@ -16,28 +17,35 @@ public class EventSystemController : MonoBehaviour
         }
     }
 
+    //场景的EventSystem：关闭后EventSystem.current为空，所以自己保存
+    private EventSystem eventSystem;
+    //按钮输入模块：只开关按钮输入，EventSystem.current不为空
+    private BaseInputModule inputModule;
+
     private void Awake()
     {
         _Instance = this;
+        eventSystem = GetComponent<EventSystem>();
+        inputModule = GetComponent<BaseInputModule>();
     }
 
     public void ActiviteBtns()
     {
-        EnableEventSystem();
+        inputModule.enabled = true;
     }
 
     public void InActiviteBtns()
     {
-        DisableEventSystem();
+        inputModule.enabled = false;
     }
 
     public void EnableEventSystem()
     {
-        EventSystem.current.enabled = true;
+        eventSystem.enabled = true;
     }
 
     public void DisableEventSystem()
     {
-        EventSystem.current.enabled = false;
+        eventSystem.enabled = false;
     }
 }

@@ -135,7 +135,6 @@ public class GameController : MonoBehaviour
         yield return new WaitForSeconds(float_WinWaitTime);
         AudioManager.Instance.PlayGameWinSound();
         uiGameOperationManager.WinFirePlower();
-        TalkingDataManager.CompletedGameLevel((MD.gameLevelIndex + 1).ToString(), MD.currentLevelStar.ToString(), MD.gameCurrentLevelTimeCount.ToString());
         if (MD.gameModel == AllEnum.GameModel.Normal)
         {
             uiGameWinOperationManager.SaveData();

@@ -37,6 +37,11 @@ public class GameStoneUIController : MonoBehaviour
 
     private void PressSelectedButton()
     {
+        //断线检测时EventSystem关闭（EventSystem.current为空），敲击不按按钮
+        if (EventSystem.current == null)
+        {
+            return;
+        }
         if (EventSystem.current.currentSelectedGameObject != null)
         {
             if (EventSystem.current.currentSelectedGameObject.GetComponent<Button>() != null)

@@ -12,8 +12,16 @@ public class MD5Hash
     /// </summary>
     public static string HashString(string str)
     {
-        byte[] hash = MD5.HashData(Encoding.UTF8.GetBytes(str));
-        return Convert.ToHexString(hash).ToLowerInvariant();
+        using (MD5 md5 = MD5.Create())
+        {
+            byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(str));
+            StringBuilder hex = new StringBuilder(hash.Length * 2);
+            foreach (byte b in hash)
+            {
+                hex.Append(b.ToString("x2"));
+            }
+            return hex.ToString();
+        }
     }
 
     /// <summary>

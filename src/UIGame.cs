@@ -27,6 +27,7 @@ public class UIGame : UIBase
 
     protected override IEnumerator IShow()
     {
+        EventSystemController.Instance.ActiviteBtns();
         operationManager.Select();
         yield break;
     }

@@ -18,9 +18,6 @@ public class UIGameRandomInGuide : UIBase
     }
 
     [SerializeField]
-    private UIGameRandomInGuideOperationManager operationManager;
-
-    [SerializeField]
     private GameObject go_Guide;
     [SerializeField]
     private Button btn_StartRandomGame;

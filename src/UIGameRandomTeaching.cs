@@ -18,9 +18,6 @@ public class UIGameRandomTeaching : UIBase
     }
 
     [SerializeField]
-    private UIGameRandomTeachingOperationManager operationManager;
-
-    [SerializeField]
     private GameObject go_Teaching;
     [SerializeField]
     private Button btn_StartRandomGame;

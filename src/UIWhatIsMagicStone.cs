@@ -25,6 +25,29 @@ public class UIWhatIsMagicStone : UIBase
     [SerializeField]
     private GameObject go_Bg;
 
+    /// <summary>
+    /// 电视遥控器：界面展示且可输入时，左右键翻页，返回键返回
+    /// </summary>
+    private void Update()
+    {
+        if (curretnUI != this || !IsEnableInput())
+        {
+            return;
+        }
+        if (Input.GetKeyUp(KeyCode.LeftArrow))
+        {
+            operationManager.LeftArrowClick();
+        }
+        else if (Input.GetKeyUp(KeyCode.RightArrow))
+        {
+            operationManager.RightArrowClick();
+        }
+        else if (Input.GetKeyUp(KeyCode.Escape))
+        {
+            operationManager.OnBtnReturnClick();
+        }
+    }
+
     protected override IEnumerator IShow()
     {
         EventSystemController.Instance.ActiviteBtns();

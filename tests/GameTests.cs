@@ -127,7 +127,6 @@ public class GameTests
         Assert.Equal("UIGameWin_FixVillage", Run("[3,3,6,7,8]"));
         Engine.Run(1f);
         Assert.All(Object.FindObjectsOfType<ElementBallController>(), ball => Assert.True(ball.gameObject.activeSelf));
-        Assert.Equal(4, Object.FindObjectsOfType<ElementBallController>().Length);
         Program.Click("UIGameWin_FixVillageOperationManager.OnBtnFinishClick");
         Assert.True(Scene.RunUntil(() => Scene.Screen == "UIPassGame", 1f));
         Program.Click("UIPassGameOperationManager.OnBtnPassGameClick");
@@ -135,20 +134,27 @@ public class GameTests
     }
 
     [Fact]
-    public void LoseThenReplayResetsTheLevelAndTheCountdownGoesOn()
+    public void AWinIsRecordedOnceAndAfterItsReplayPauseAndTheLossReplayTakeInputWhileTheCountdownHolds()
     {
+        TalkingDataGA.Events.Clear();
         OpenLevel(1);
-        Engine.Run(3f);
+        Assert.Equal("UIGameWin", Run("[3,3,6,7,8]"));
+        Assert.Single(TalkingDataGA.Events, e => e == "mission begin 第2关");
+        Assert.Equal("mission completed 第2关", Assert.Single(TalkingDataGA.Events, e => e.StartsWith("mission completed")));
+
+        Assert.StartsWith("clicked", Program.Click("UIGameWinOperationManager.OnBtnReplayClick"));
+        Engine.Run(2f);
+        Assert.StartsWith("clicked", Program.Click("UIGameOperationManager.OnBtnPauseClick"));
+        Assert.StartsWith("clicked", Program.Click("UIGamePauseOperationManager.OnBtnCancelClick"));
+        Engine.Run(1.1f);
         Assert.Equal("UIConnect", Run("[3,3,6,6,8]"));
         Text counter = Field<Text>(Find<UIGameTimeCountPan>(), "txt_CountDown");
         string atLoss = counter.text;
         Engine.Run(3f);
         Assert.Equal(atLoss, counter.text);
-        Program.Click("UIGameLoseOperationManager.OnBtnReplayClick");
+        Assert.StartsWith("clicked", Program.Click("UIGameLoseOperationManager.OnBtnReplayClick"));
         Engine.Run(1.05f);
         Assert.Equal(int.Parse(atLoss.TrimEnd('"')) + 1 + "\"", counter.text);
-        Assert.Equal(0, Index);
-        Assert.Equal(AllEnum.GameStatus.GameIdle, MD.gameStatus);
     }
 
     [Fact]

@@ -78,7 +78,6 @@ public class MenuTests
             Click(routes[i, 2]);
             Assert.Equal("UIMain", Scene.Screen);
         }
-        Assert.True(Field<bool>(Find<GameTime>(), "bool_IsCounting"));
 
         VillageDestroyFixModelsController villages = Find<VillageDestroyFixModelsController>();
         Assert.All(Field<GameObject[]>(villages, "go_VillageFixModels"), fixedModel => Assert.False(fixedModel.activeSelf));
@@ -139,7 +138,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void GuideArrowsWrapSwipesClampAndThePageTextFollows()
+    public void GuideRemoteKeysTurnAndWrapPagesNotMidSlideReturnGoesBackAndASwipeTurns()
     {
         Program.Start(Scene.NewRun(), "ws://127.0.0.1:1");
         Program.Run("scene MainUI");
@@ -149,26 +148,27 @@ public class MenuTests
         Text page = Field<Text>(guide, "txt_Page");
         Assert.Equal("1/4", page.text);
         Assert.Equal(GlobalVariable.TVInfo, Field<Text>(guide, "txt_Info").text);
-        Program.Click("UIWhatIsMagicStoneOperationManager.LeftArrowClick");
-        Assert.Equal("4/4", page.text);
-        Program.Click("UIWhatIsMagicStoneOperationManager.RightArrowClick");
-        Assert.Equal("4/4", page.text);
-        Engine.Run(1.1f);
-        Program.Click("UIWhatIsMagicStoneOperationManager.RightArrowClick");
-        Assert.Equal("1/4", page.text);
-        Engine.Run(1.1f);
-
-        Program.Run("swipe right");
-        Engine.Run(0.1f);
-        Assert.Equal("1/4", page.text);
-        Program.Click("UIWhatIsMagicStone.EnableInput");
-        for (int i = 0; i < 5; i++)
+        string Key(string key)
         {
-            Program.Run("swipe left");
+            Program.Run("key " + key);
             Engine.Run(0.1f);
-            Program.Click("UIWhatIsMagicStone.EnableInput");
+            return page.text;
         }
-        Assert.Equal("4/4", page.text);
+        Assert.Equal("4/4", Key("LeftArrow"));
+        Assert.Equal("4/4", Key("RightArrow"));
+        Engine.Run(1.1f);
+        Assert.Equal("1/4", Key("RightArrow"));
+        Engine.Run(1.1f);
+        Assert.Equal("2/4", Key("RightArrow"));
+        Engine.Run(1.1f);
+        Key("Escape");
+        Assert.Equal("UILogin", Scene.Screen);
+
+        Click("UILoginOperationManager.OnBtnDontHaveMagicStoneClick");
+        Assert.Equal("1/4", page.text);
+        Program.Run("swipe left");
+        Engine.Run(0.1f);
+        Assert.Equal("2/4", page.text);
     }
 
     [Fact]

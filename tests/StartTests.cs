@@ -1,4 +1,5 @@
 using System.IO;
+using DataClass;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -45,12 +46,17 @@ public class StartTests
         Assert.Equal(19, MD.levelConfigData.LevelConfig[59].fixVillageIndex);
         Assert.Equal(9, MD.userInfoData.medals.Count);
         SaveLoadFileTool.SaveUserAgeData(7);
+        SaveLoadFileTool.SaveLevelData(new LevelData { levelIndex = 1, isPass = true, levelStarsCount = 3 });
+        SaveLoadFileTool.SaveUserMedalData(new MedalData { medalIndex = 0, piece2 = 1 });
         MD.gameLevelIndex = 4;
         Program.Run("quit");
 
         StartAt("MainUI", folder);
         Engine.Tick(0.02f);
         Assert.Equal(7, MD.userInfoData.userAge);
+        Assert.Equal(3, MD.levelConfigData.LevelConfig[1].levelStarsCount);
+        Assert.False(MD.levelConfigData.LevelConfig[1].isLock);
+        Assert.Equal(1, MD.userInfoData.medals[0].piece2);
         Assert.Equal(4, PlayerPrefs.GetInt("ContinueLevelIndex"));
         Assert.True(File.Exists(Path.Combine(folder, GlobalVariable.UserInfo_FileName)));
     }

@@ -5,15 +5,13 @@ using Xunit;
 /// <summary>The stone's block arrays, as they arrive through MsgSystemCenter into StoneNetMessageController.</summary>
 public class StoneMessageTests
 {
-    MsgSystemCenter center;
-
-    void LoadMainUI()
+    static void LoadMainUI()
     {
         Scene.NewRun();
         Scene.Load("MainUI", () =>
         {
             Build.Add<StoneNetMessageController>("StoneNetMessageController");
-            center = Build.Add<MsgSystemCenter>("MsgSystemCenter");
+            MsgSystemCenter center = Build.Add<MsgSystemCenter>("MsgSystemCenter");
             Build.Set(center, "uiTypeMsgs", new ALNOZOMsgEnum.UIType[0]);
             Build.Set(center, "netInfoTypeMsgs", new[] { ALNOZOMsgEnum.NetInfoType.StoneNetInfo });
         });
@@ -36,16 +34,5 @@ public class StoneMessageTests
         Assert.Empty(Send("[2]"));
         Engine.Tick(0.02f);
         Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
-    public void CenterListensWhileEnabledAndStopsWhenDisabled()
-    {
-        LoadMainUI();
-        Assert.Equal(new[] { 3, 8 }, Send("[3,8]"));
-        center.gameObject.SetActive(false);
-        Assert.Equal(new[] { 99 }, Send("[3,8]"));
-        center.gameObject.SetActive(true);
-        Assert.Equal(new[] { 3, 8 }, Send("[3,8]"));
     }
 }

@@ -271,11 +271,6 @@ namespace DG.Tweening
 
 namespace DG.Tweening.Core.Easing
 {
-    public static class EaseManager
-    {
-        public static float Evaluate(Ease easeType, float time, float duration)
-        {
-            return duration <= 0 ? 1f : DG.Tweening.Easing.Evaluate(easeType, time / duration);
-        }
-    }
+    /// <summary>Only the namespace is used by the game.</summary>
+    public static class EaseManager { }
 }

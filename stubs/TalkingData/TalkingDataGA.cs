@@ -6,7 +6,6 @@ using System.Collections.Generic;
 public static class TalkingDataGA
 {
     public static readonly List<string> Events = new List<string>();
-    public static string AppId { get; private set; }
 
     internal static void Record(string line)
     {
@@ -16,7 +15,6 @@ public static class TalkingDataGA
 
     public static void OnStart(string appId, string channel)
     {
-        AppId = appId;
         Record("start " + appId + " " + channel);
     }
 
@@ -37,19 +35,15 @@ namespace TD
 {
     public class TDGAAccount
     {
-        public string AccountId { get; private set; }
-        public Enum Type { get; private set; }
-
         public static TDGAAccount SetAccount(string accountId)
         {
             TalkingDataGA.Record("account " + accountId);
-            return new TDGAAccount { AccountId = accountId };
+            return new TDGAAccount();
         }
 
         /// <summary>The game passes its own AccountType enum.</summary>
         public void SetAccountType(Enum type)
         {
-            Type = type;
             TalkingDataGA.Record("account type " + type);
         }
     }

@@ -81,8 +81,6 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         float startedAt = float.NaN;
         float pausedAt = float.NaN;
 
@@ -114,9 +112,6 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         public float length;
-        public string name;
-        public float normalizedTime;
-        public bool IsName(string stateName) { return name == stateName; }
     }
 
     public abstract class StateMachineBehaviour : ScriptableObject
@@ -135,12 +130,10 @@ namespace UnityEngine
         public readonly Dictionary<string, List<StateMachineBehaviour>> stateBehaviours = new Dictionary<string, List<StateMachineBehaviour>>();
         string state = "";
 
-        public string CurrentState { get { return state; } }
-
         AnimatorStateInfo Info(string stateName)
         {
             AnimationClip clip = runtimeAnimatorController.animationClips.FirstOrDefault(c => c != null && c.name == stateName);
-            return new AnimatorStateInfo { name = stateName, length = clip != null ? clip.length : 0f };
+            return new AnimatorStateInfo { length = clip != null ? clip.length : 0f };
         }
 
         public void Play(string stateName)
@@ -187,8 +180,6 @@ namespace UnityEngine
             }
         }
 
-        public string CurrentState { get { return isPlaying ? playing : null; } }
-
         public bool Play() { return clip != null && Play(clip.name); }
         public bool Play(string animation)
         {
@@ -206,10 +197,8 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public bool isPaused { get; private set; }
-        public void Play() { isPlaying = true; isPaused = false; }
-        public void Stop() { isPlaying = false; isPaused = false; }
-        public void Pause() { isPaused = true; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
         public void Clear() { }
     }
 
@@ -217,7 +206,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
 
     public class MeshRenderer : Renderer { }
@@ -226,20 +214,17 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f;
-        public float orthographicSize = 5f;
     }
 
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
 
     public class CanvasGroup : Component
     {
         public float alpha = 1f;
         public bool interactable = true;
-        public bool blocksRaycasts = true;
     }
 }
 

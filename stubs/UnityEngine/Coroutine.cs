@@ -20,8 +20,6 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) { seconds = time; }
     }
 
-    public class WaitForEndOfFrame : YieldInstruction { }
-
     public class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;

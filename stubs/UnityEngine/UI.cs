@@ -9,7 +9,6 @@ using System.Reflection;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     public abstract class UnityEventBase
     {
@@ -17,15 +16,14 @@ namespace UnityEngine.Events
         protected readonly List<(Object target, string method)> persistent = new List<(Object, string)>();
 
         public void AddPersistentListener(Object target, string method) { persistent.Add((target, method)); }
-        public int GetPersistentEventCount() { return persistent.Count; }
         public bool Targets(Object target, string method) { return persistent.Any(p => p.target == target && p.method == method); }
 
-        protected void InvokePersistent(object argument)
+        protected void InvokePersistent()
         {
             foreach (var (target, method) in persistent.ToList())
             {
                 if (!target) continue;
-                if (target is MonoBehaviour mb) Engine.Call(mb, method, argument);
+                if (target is MonoBehaviour mb) Engine.Call(mb, method);
                 else target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, null);
             }
         }
@@ -40,28 +38,7 @@ namespace UnityEngine.Events
 
     public class UnityEvent : UnityEventBase
     {
-        readonly List<UnityAction> listeners = new List<UnityAction>();
-        public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke()
-        {
-            InvokePersistent(null);
-            foreach (UnityAction call in listeners.ToList()) call();
-        }
-    }
-
-    public class UnityEvent<T0> : UnityEventBase
-    {
-        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke(T0 arg0)
-        {
-            InvokePersistent(arg0);
-            foreach (UnityAction<T0> call in listeners.ToList()) call(arg0);
-        }
+        public void Invoke() { InvokePersistent(); }
     }
 }
 
@@ -69,23 +46,22 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : Behaviour
     {
-        static EventSystem currentSystem;
         GameObject selected;
 
-        /// <summary>The live event system of the loaded scenes (the first one made).</summary>
+        /// <summary>The first enabled event system of the loaded scenes; null while none is enabled, as in the engine.</summary>
         public static EventSystem current
         {
-            get
-            {
-                if (!currentSystem) currentSystem = FindObjectOfType<EventSystem>();
-                return currentSystem;
-            }
-            set { currentSystem = value; }
+            get { return FindObjectsOfType<EventSystem>().FirstOrDefault(e => e.isActiveAndEnabled); }
         }
 
         public GameObject currentSelectedGameObject { get { return selected ? selected : null; } }
         public void SetSelectedGameObject(GameObject selected) { this.selected = selected; }
     }
+
+    /// <summary>The event system's input module: while it is disabled no pointer or key reaches a button.</summary>
+    public abstract class BaseInputModule : Behaviour { }
+
+    public class StandaloneInputModule : BaseInputModule { }
 }
 
 namespace UnityEngine.UI
@@ -97,7 +73,6 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
-        public RectTransform rectTransform { get { return (RectTransform)transform; } }
     }
 
     public class Image : Graphic
@@ -117,7 +92,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public struct Navigation
@@ -156,17 +130,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Toggle : Selectable
-    {
-        public class ToggleEvent : UnityEvent<bool> { }
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        bool on;
-        public bool isOn
-        {
-            get { return on; }
-            set { if (on == value) return; on = value; onValueChanged.Invoke(value); }
-        }
-    }
+    public class Toggle : Selectable { }
 
     public class InputField : Selectable
     {
