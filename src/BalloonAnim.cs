@@ -28,7 +28,7 @@ public class BalloonAnim : MonoBehaviour {
 	/// 停止飞翔动画
 	/// </summary>
 	public void StopFlyAnim() {
-		// StopPlayback leaves recorder playback mode.
-		animtor.StopPlayback();
+		// Stopping the flight plays the open balloon again.
+		animtor.Play( "Open" );
 	}
 }

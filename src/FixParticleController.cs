@@ -38,7 +38,8 @@ public class FixParticleController : MonoBehaviour
     {
         // Everything is hidden first so a repeat call starts from an empty scene.
         Reset();
-        // Started by name so it can be stopped by the same string.
+        // Started by name so a repeat call stops the running sequence by the same string.
+        StopCoroutine("IDoAnim");
         StartCoroutine("IDoAnim");
     }
 

@@ -175,7 +175,8 @@ public class GameEndlessCell : MonoBehaviour
             }
             else
             {
-                // In this branch the GameObject's active state is left unchanged.
+                // The tile is shown, as an earlier roll or ResetEdge may have hidden it.
+                this.gameObject.SetActive(true);
                 ResetObstacles();
                 switch (MD.gameModel)
                 {

@@ -25,6 +25,9 @@ public class GameLoadingController : MonoBehaviour
 
     private string levelPath = string.Empty;
 
+    // Set while a prefab loader runs: it stops with this object, so the scene switch waits for it.
+    private bool bool_IsLoadingSources = false;
+
     /// <summary>
     /// Clears the loaded prefab references so the loaders fetch fresh ones for this load.
     /// </summary>
@@ -59,8 +62,7 @@ public class GameLoadingController : MonoBehaviour
     {
         //延迟一定时间再开启协程
         Reset();
-        // Resource loading starts in parallel with the scene load and is not awaited; the new
-        // scene must allow for the prefab being still null.
+        // Resource loading starts in parallel with the scene load; the switch waits for it below.
         CheckLoadScene();
         yield return new WaitForSeconds(float_LoadingDelayTime);
         ao = SceneManager.LoadSceneAsync(GameSceneController.sceneName);
@@ -75,13 +77,13 @@ public class GameLoadingController : MonoBehaviour
                 if (img_Progress.fillAmount < 0.9f)
                     img_Progress.fillAmount += float_FillAmountParams;
             }
-            else // 当加载到0.9时可以开启场景转换或加载新场景
+            else if (!bool_IsLoadingSources) // 当加载到0.9时可以开启场景转换或加载新场景
             {
                 //进度条为满
                 img_Progress.fillAmount = 1;
                 //跳转场景
                 go_LoadDone.SetActive(true);
-                // Scene switches on the frame progress reaches 0.9; the bar then jumps to full.
+                // Scene switches on the first frame at 0.9 with the prefabs loaded; the bar then jumps to full.
                 ao.allowSceneActivation = true;
             }
 
@@ -97,12 +99,14 @@ public class GameLoadingController : MonoBehaviour
         }
 
         ResourceRequest request = Resources.LoadAsync(modelPath, typeof(GameObject));
+        bool_IsLoadingSources = true;
 
         while (!request.isDone)
         {
             yield return null;
         }
         MD.go_VillageDestroyFixModels = (request.asset as GameObject);
+        bool_IsLoadingSources = false;
     }
 
     IEnumerator ILoadMainGameSources()
@@ -126,11 +130,13 @@ public class GameLoadingController : MonoBehaviour
 
         levelPath = "Levels/Level_" + index + "/Level_" + index + "_" + index2;
         ResourceRequest request = Resources.LoadAsync(levelPath, typeof(GameObject));
+        bool_IsLoadingSources = true;
 
         while (!request.isDone)
         {
             yield return null;
         }
         MD.go_CurrentLevelGameObject = (request.asset as GameObject);
+        bool_IsLoadingSources = false;
     }
 }

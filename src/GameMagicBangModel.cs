@@ -13,8 +13,9 @@ public class GameMagicBangModel : MonoBehaviour
     public void Hit()
     {
         PlayHitAnim();
-        // Started by name so it could be stopped by the same string. The coroutine name must stay
-        // "IPlayIdle".
+        // Started by name so a repeat hit stops the pending Idle by the same string. The coroutine
+        // name must stay "IPlayIdle".
+        StopCoroutine("IPlayIdle");
         StartCoroutine("IPlayIdle");
     }
 

@@ -664,6 +664,14 @@ public class GameModelController : MonoBehaviour
                 // light is ever lit.
                 LEDToNormal(i, operations);
             }
+
+            // Only a last step that triggered a mechanism, fly or portal gets here, and it has not
+            // won either.
+            GameController.Instance.GameLose();
+
+            yield return GlobalVariable.WaitForOneSeconds;
+
+            yield break;
         }
         else if (operations.Length == rightWayCount) //正确路径
         {
@@ -949,7 +957,7 @@ public class GameModelController : MonoBehaviour
             }
 
             //最后一步不LED照明。
-            if (operations[operations.Length - 1] != 8)
+            if (operations[operationLength - 1] != 8)
             {
                 GameController.Instance.GameLose();
 

@@ -25,8 +25,8 @@ public class GameNormalSetRandom : MonoBehaviour
 
     public void SetData()
     {
-        // Random.Range with int arguments excludes the upper bound. At least one waypoint must be
-        // registered first.
+        // Random.Range with int arguments excludes the upper bound, so the last waypoint (an endless
+        // map's target) never gets the door. At least one waypoint must be registered first.
         int nRandomIndex = Random.Range(0, gameLevelWayPoints.Count - 1);
 
         GameObject go = Instantiate(go_FallingStoneDoor);

@@ -10,13 +10,15 @@ public class GameRandomEggCollider : MonoBehaviour
     private string str_Giraffe = "Giraffe5";
 
     /// <summary>
-    /// The resting height is captured on every enter, so OnTriggerExit returns the egg to the
-    /// height recorded then.
+    /// The resting height is captured once, before any lift, so OnTriggerExit returns the egg to it.
     /// </summary>
-    private void OnTriggerEnter(Collider other)
+    private void Start()
     {
         float_EggY = tr_Egg.transform.localPosition.y;
+    }
 
+    private void OnTriggerEnter(Collider other)
+    {
         // Only a collider named exactly "Giraffe5" lifts the egg.
         if (other.name == str_Giraffe)
         {

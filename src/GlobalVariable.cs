@@ -15,7 +15,7 @@ public class GlobalVariable : MonoBehaviour {
     //点亮绿灯的指令
     public static string StoneInstruct_LightUpGreenLed = "led_go(";
     //点亮红灯的指令
-    public static string StoneInstruct_LightUpRedLed = "error（";
+    public static string StoneInstruct_LightUpRedLed = "error(";
     //关闭魔法石的指令
     public static string StoneInstruct_LightOffLed = "led(0)";
 

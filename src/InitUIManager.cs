@@ -49,7 +49,7 @@ public class InitUIManager : MonoBehaviour
         {
             if (EventSystem.current.currentSelectedGameObject != null)
             {
-                if (EventSystem.current.currentSelectedGameObject.GetComponent<Button>() != null)
+                if (EventSystem.current.currentSelectedGameObject.GetComponent<Button>() != null && EventSystem.current.currentSelectedGameObject.GetComponent<Button>().interactable)
                 {
                     EventSystem.current.currentSelectedGameObject.GetComponent<Button>().onClick.Invoke();
                 }

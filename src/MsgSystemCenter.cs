@@ -176,7 +176,7 @@ public class MsgSystemCenter : MonoBehaviour
     {
         Debug.Log("type->" + msg.type + "\ndata-> " + msg.data);
         //过滤石头文件
-        var _data = (string) msg.data;
+        var _data = (string) msg.data ?? string.Empty;
         if (string.IsNullOrEmpty(_data) == false)
         {
             // A heartbeat only resets the timeout when no LED text comes with it; text with an LED

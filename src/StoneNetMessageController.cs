@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
@@ -27,32 +28,32 @@ public class StoneNetMessageController : MonoBehaviour
     /// <summary>
     /// 添加一个数据队列
     /// </summary>
-    private static readonly Queue<Action>
-        UpdateUIQueue = new Queue<Action>();
+    private static readonly ConcurrentQueue<Action>
+        UpdateUIQueue = new ConcurrentQueue<Action>();
 
     /// <summary>
     /// 敲击Stone队列
     /// </summary>
-    private static readonly Queue<Action>
-        UpdateTapedQueue = new Queue<Action>();
+    private static readonly ConcurrentQueue<Action>
+        UpdateTapedQueue = new ConcurrentQueue<Action>();
 
     /// <summary>
     /// stone低电量队列
     /// </summary>
-    private static readonly Queue<Action>
-        StoneLowPowerQueue = new Queue<Action>();
+    private static readonly ConcurrentQueue<Action>
+        StoneLowPowerQueue = new ConcurrentQueue<Action>();
     
     /// <summary>
     /// Stone的主动心跳包队列
     /// </summary>
-    private static readonly Queue<Action>
-        StoneHeartBeatQueue = new Queue<Action>();
+    private static readonly ConcurrentQueue<Action>
+        StoneHeartBeatQueue = new ConcurrentQueue<Action>();
 
     /// <summary>
     /// StoneHeartBeatTimeOut队列
     /// </summary>
-    private static readonly Queue<Action>
-        StoneHeartBeatTimeOutQueue = new Queue<Action>();
+    private static readonly ConcurrentQueue<Action>
+        StoneHeartBeatTimeOutQueue = new ConcurrentQueue<Action>();
 
     /// <summary>
     /// The first instance becomes the singleton and later copies destroy themselves.
@@ -79,25 +80,25 @@ public class StoneNetMessageController : MonoBehaviour
     private void Update()
     {
 
-        while (StoneHeartBeatQueue.Count > 0)
+        while (StoneHeartBeatQueue.TryDequeue(out Action action))
         {
-            StoneHeartBeatQueue.Dequeue()();
+            action();
         }
-        while (StoneHeartBeatTimeOutQueue.Count > 0)
+        while (StoneHeartBeatTimeOutQueue.TryDequeue(out Action action))
         {
-            StoneHeartBeatTimeOutQueue.Dequeue()();
+            action();
         }
-        while (UpdateUIQueue.Count > 0)
+        while (UpdateUIQueue.TryDequeue(out Action action))
         {
-            UpdateUIQueue.Dequeue()();
+            action();
         }
-        while(UpdateTapedQueue.Count > 0)
+        while (UpdateTapedQueue.TryDequeue(out Action action))
         {
-            UpdateTapedQueue.Dequeue()();
+            action();
         }
-        while (StoneLowPowerQueue.Count > 0)
+        while (StoneLowPowerQueue.TryDequeue(out Action action))
         {
-            StoneLowPowerQueue.Dequeue()();
+            action();
         }
     }
 
@@ -158,6 +159,8 @@ public class StoneNetMessageController : MonoBehaviour
 
     public void LightUpRedLED(int index)
     {
+        ALNOZOWebSocket.Instance.SendFunction(GlobalVariable.StoneInstruct_LightUpRedLed+
+            index.ToString()+")");
     }
     #endregion
 
@@ -259,15 +262,15 @@ public class StoneNetMessageController : MonoBehaviour
     /// </summary>
     public void Stone_Update(string info)
     {
-        // finalOperations is replaced off the main thread before the UI update is queued, so a tap
-        // that is already queued will read the new array.
+        // finalOperations is replaced and checked on the main thread, ahead of the taps that
+        // Update drains after it.
         int[] toArraytable = JsonMapper.ToObject<int[]>(info);
-        MD.finalOperations = toArraytable;
-
-        Stone_ArrayCheck();
 
         UpdateUIQueue.Enqueue(() =>
         {
+            MD.finalOperations = toArraytable;
+
+            Stone_ArrayCheck();
             Stone_UpdateBroadcast();
         });
     }
@@ -400,8 +403,8 @@ public class StoneNetMessageController : MonoBehaviour
     /// </summary>
     private void HeartBeatHandler()
     {
-        // Each heartbeat message starts another IHeartBeat loop. Stone_StopHeartBeat stops all
-        // loops that were started by this name.
+        // Runs on "Stone connected" only; device heartbeats reach HeartBeatTimeOutHandler.
+        // Every path that ends a link stops the loop by this name before the next connect.
         StartCoroutine("IHeartBeat");
     }
 

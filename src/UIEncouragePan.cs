@@ -35,6 +35,7 @@ public class UIEncouragePan : MonoBehaviour {
         encourageAnims[0].ShowAnim(null);
         yield return new WaitForSeconds(1.5f);
         AudioManager.Instance.PlayTeachingSound(index);
+        int int_PlayingIndex = index;
         index++;
         if (index == 16)
         {
@@ -46,7 +47,7 @@ public class UIEncouragePan : MonoBehaviour {
         encourageAnims[1].ShowLoopAnim();
         // One second has already passed since the voice started, so the loop runs for the rest of
         // the clip.
-        yield return new WaitForSeconds(AudioManager.Instance.GetVoiceSoundTime(index) - 1);
+        yield return new WaitForSeconds(AudioManager.Instance.GetVoiceSoundTime(int_PlayingIndex) - 1);
         encourageCanvas[2].alpha = 1;
         encourageCanvas[1].alpha = 0;
         encourageAnims[1].HideLoopAnim();

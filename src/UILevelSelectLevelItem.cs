@@ -75,7 +75,7 @@ public class UILevelSelectLevelItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the locked branch touches btn_LevelSelect.interactable.
+    /// Both branches set btn_LevelSelect.interactable, as a pooled item may have shown a locked level.
     /// </summary>
     private void CheckIsLock(bool isLock)
     {
@@ -95,6 +95,7 @@ public class UILevelSelectLevelItem : MonoBehaviour
             go_StarBase.SetActive(true);
             countPan.SetData_UnSelect((data.levelIndex + 1).ToString());
             CheckStarsCount(data.levelStarsCount);
+            btn_LevelSelect.interactable = true;
         }
     }
 

@@ -56,12 +56,12 @@ public class UILevelSelectOperationManager :MonoBehaviour
 
     /// <summary>
     /// Despite the names, int_UnLockCount ends up as the index of the last unlocked level and
-    /// int_PassCount as the index of the last passed one. Each stays 0 when none match.
+    /// int_PassCount as the index of the last passed one. They stay 0 and -1 when none match.
     /// </summary>
     private void CaculateData() {
 
         int_UnLockCount = 0;
-        int_PassCount = 0;
+        int_PassCount = -1;
 
         for (int i = 0; i < MD.levelConfigData.LevelConfig.Count; i++)
         {
@@ -75,8 +75,7 @@ public class UILevelSelectOperationManager :MonoBehaviour
         }
         MD.gameLevelIndex = int_UnLockCount;
         // The percent is (last passed index + 1) / level count * 100, truncated. With index 9 of
-        // 40 levels, that is 10 / 40 * 100 = 25. It is never below 1/count, even when nothing is
-        // passed.
+        // 40 levels, that is 10 / 40 * 100 = 25. With nothing passed it is 0.
         int_Percent = (int)(((float)(int_PassCount + 1)) / ((float)(MD.levelConfigData.LevelConfig.Count)) * 100);
         int_LevelCount = int_UnLockCount + 1;
         int_Season = MD.levelConfigData.LevelConfig[MD.gameLevelIndex].season;

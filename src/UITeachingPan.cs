@@ -179,9 +179,13 @@ public class UITeachingPan : MonoBehaviour
 
 	/// <summary>
 	/// Clears every faded element so a later Reset and Show starts from blank; tr_Hand is killed
-	/// before its position is set so the looping tween cannot move it again.
+	/// before its position is set so the looping tween cannot move it again. A skip stops the
+	/// script and does what its end does for the board input and the narration.
 	/// </summary>
 	public void EndTeaching(){
+		StopCoroutine ("IShow");
+		MD.isTaped = false;
+		GameController.Instance.HideSpeakingTeaching ();
 		Cancel ();
 		teaching.alpha = 0;
 		Pages [3].alpha = 0;

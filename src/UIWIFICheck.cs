@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Concurrent;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
@@ -23,7 +24,7 @@ public class UIWIFICheck : MonoBehaviour
     /// Static queue lets WIFICheck run from any thread, since the queued actions only run later on
     /// the main thread in Update.
     /// </summary>
-    private static readonly Queue<Action> ReconnectSuccessQueue = new Queue<Action>();
+    private static readonly ConcurrentQueue<Action> ReconnectSuccessQueue = new ConcurrentQueue<Action>();
     
     public static UIWIFICheck Instance
     {
@@ -52,8 +53,8 @@ public class UIWIFICheck : MonoBehaviour
     {
         // Runs every queued action in one frame, so several reconnect checks in a row produce
         // several callbacks.
-        while (ReconnectSuccessQueue.Count > 0)
-            ReconnectSuccessQueue.Dequeue()();
+        while (ReconnectSuccessQueue.TryDequeue(out Action action))
+            action();
     }
     
 

@@ -197,6 +197,8 @@ public class UIWhatIsMagicStoneOperationManager : MonoBehaviour
         }
         ShowAnim(int_PageIndex);
         SetTxtInfo();
+        // No slide follows a drag, so input comes back at once.
+        EnableInput();
     }
     public int GetPageIndex()
     {
@@ -249,6 +251,7 @@ public class UIWhatIsMagicStoneOperationManager : MonoBehaviour
         }
         ShowAnim(int_PageIndex);
         SetTxtInfo();
+        EnableInput();
     }
     /// <summary>
     /// The index is zero-based and the label one-based, so index 0 of 4 pages reads "1/4". Each

@@ -55,7 +55,7 @@ public class GameTests
         Assert.Equal(AllEnum.GameStatus.GameIdle, MD.gameStatus);
 
         UIGameArrowItem[] arrows = Field<UIGameArrowItem[]>(Find<UIGameArrowsPan>(), "arrowItems");
-        foreach (string wrong in new[] { "[3,3]", "[3,6,7,7,8]", "[3,3,6,6,8]", "[3,3,6,8,8]", "[3,3,6,7,3,8]" })
+        foreach (string wrong in new[] { "[3,3]", "[3,6,7,7,8]", "[3,3,6,6,8]", "[3,3,6,8,8]", "[3,3,6,7,3,8]", "[6,8,7,3,3,6,8]" })
         {
             Assert.Equal("UIConnect", Run(wrong));
             Assert.False(MD.gameWin);
@@ -203,5 +203,9 @@ public class GameTests
         Assert.True(Scene.RunUntil(() => Index == 11, 10f));
         Engine.Run(2.5f);
         Assert.True(Vector3.Distance(Find<GameCharacterController>().transform.position, cells[11].transform.position) < 0.01f);
+
+        // A short program whose last step works the switch has not won either.
+        OpenLevel(1);
+        Assert.Equal("UIConnect", Run("[6,8]"));
     }
 }

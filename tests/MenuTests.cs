@@ -169,6 +169,9 @@ public class MenuTests
         Program.Run("swipe left");
         Engine.Run(0.1f);
         Assert.Equal("2/4", page.text);
+        Program.Run("swipe left");
+        Engine.Run(0.1f);
+        Assert.Equal("3/4", page.text);
     }
 
     [Fact]
@@ -218,6 +221,10 @@ public class MenuTests
         Engine.Run(0.6f);
         Assert.Equal("Btn_MoreLevels", Selected);
         Assert.False(Field<Button>(items[2], "btn_LevelSelect").interactable);
+        Click("UILevelSelectOperationManager.OnBtnReturnClick");
+        MD.levelConfigData.LevelConfig[2].isLock = false;
+        Click("UIMainOperationManager.OnBtnStartClick");
+        Assert.True(Field<Button>(items[2], "btn_LevelSelect").interactable);
         Click("UILevelSelectLevelItem.OnBtnLevelClick");
         Assert.Equal("Loading", Engine.ActiveScene);
         Assert.Equal(0, MD.gameLevelIndex);

@@ -21,6 +21,7 @@ public class StoneMessageTests
     {
         MD.finalOperations = new int[] { 99 };
         MsgSystemHandler.BroadCastNetMsg(new ALNOZOMsg(ALNOZOMsgEnum.NetInfoType.StoneNetInfo.ToString(), data));
+        Engine.Tick(0.02f);
         return MD.finalOperations;
     }
 
@@ -32,7 +33,7 @@ public class StoneMessageTests
         Assert.Equal(new[] { 3, 5 }, Send("[3,5,9]"));
         Assert.Empty(Send("[3,9,5]"));
         Assert.Empty(Send("[2]"));
-        Engine.Tick(0.02f);
+        Assert.Equal(new[] { 99 }, Send(null));
         Assert.Empty(Engine.Errors);
     }
 }

@@ -81,13 +81,24 @@ public class StoneTests
     }
 
     [Fact]
-    public void StoneTapPressesTheSelectedButtonAndLowPowerShowsTheNotice()
+    public void StoneTapPressesTheSelectedButtonRunsTheLaidBlocksWithTheirLightsAndLowPowerShowsTheNotice()
     {
         using MagicStoneServer stone = Connected();
         Assert.Equal("Btn_4", EventSystem.current.currentSelectedGameObject.name);
         stone.Tap();
         Assert.True(Scene.RunLive(() => Scene.Screen == "UIMain", 2f));
         Assert.Equal(4, MD.userInfoData.userAge);
+
+        MD.gameLevelIndex = 1;
+        MD.currentLevelData = MD.levelConfigData.LevelConfig[1];
+        GameSceneController.LoadScene(GameSceneController.SceneType.MainGame);
+        Assert.True(Scene.RunLive(() => Engine.ActiveScene == "MainGame", 3f));
+        Scene.RunLive(() => false, 2f);
+        stone.Lay(3, 8);
+        Scene.RunLive(() => false, 0.2f);
+        stone.Tap();
+        Assert.True(Scene.RunLive(() => { lock (stone.Received) return stone.Received.Contains("error(2)"); }, 5f));
+        Assert.Contains("led_go(1)", stone.Received);
 
         GameObject notice = (GameObject)Build.Get(Find<UILowPower>(), "go_Menu");
         stone.LowPower();

@@ -133,6 +133,7 @@ public class MagicStoneServer : IDisposable
         if (command == "0") return "0";
         if (command == "nodes()") return BlocksJson();
         if (command.StartsWith("led_go(")) Print("LED " + command.Substring(7).TrimEnd(')') + " green");
+        else if (command.StartsWith("error(")) Print("LED " + command.Substring(6).TrimEnd(')') + " red");
         else if (command == "led(0)") Print("LEDs off");
         return null;
     }

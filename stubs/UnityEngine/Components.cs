@@ -151,7 +151,6 @@ namespace UnityEngine
                 foreach (StateMachineBehaviour b in enters) b.OnStateEnter(this, Info(stateName), layer);
         }
 
-        public void StopPlayback() { }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return Info(state); }
     }
 
