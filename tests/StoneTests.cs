@@ -98,7 +98,7 @@ public class StoneTests
         Scene.RunLive(() => false, 0.2f);
         stone.Tap();
         Assert.True(Scene.RunLive(() => { lock (stone.Received) return stone.Received.Contains("error(2)"); }, 5f));
-        Assert.Contains("led_go(1)", stone.Received);
+        lock (stone.Received) Assert.Contains("led_go(1)", stone.Received);
 
         GameObject notice = (GameObject)Build.Get(Find<UILowPower>(), "go_Menu");
         stone.LowPower();
