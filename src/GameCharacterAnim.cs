@@ -31,8 +31,8 @@ public class GameCharacterAnim : MonoBehaviour {
 	private IEnumerator IPlayRandomIdleAnim() {
 		while( true ) {
 			yield return new WaitForSeconds( 20f );
-			// Every 20 seconds plays a random idle only when the status enum's value is 0.
-			if( (int)MD.gameStatus == 0 ) {
+			// Every 20 seconds plays a random idle only while the game is idle.
+			if( MD.gameStatus == AllEnum.GameStatus.GameIdle ) {
 				PlayRandomIdleAnim();
 			}
 		}

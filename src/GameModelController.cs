@@ -675,7 +675,7 @@ public class GameModelController : MonoBehaviour
         }
         else if (operations.Length == rightWayCount) //正确路径
         {
-            // Exact length: every step has to succeed, and the last one has to be move 8.
+            // Exact length: every step has to succeed, and the last one has to be the pick-up.
             for (int i = 0; i < rightWayCount; ++i)
             {
                 LightUpLED(i, operations);
@@ -793,8 +793,8 @@ public class GameModelController : MonoBehaviour
 
                     if (i == rightWayCount - 1) //最后一步，执行剪彩.
                     {
-                        // A path of the correct length still loses unless its final move is 8.
-                        if (operations[i] != 8)
+                        // A path of the correct length still loses unless its final move is the pick-up.
+                        if (operations[i] != (int)AllEnum.GameMoveType.Go_PickUp)
                         {
                             GameController.Instance.GameLose();
 
@@ -944,8 +944,8 @@ public class GameModelController : MonoBehaviour
                         }
                     }
 
-                // A step equal to 8 at the right-way index ends the run early, without GameLose.
-                if (i == rightWayCount - 1 && operations[i] == 8) //最后一步剪彩
+                // A pick-up at the right-way index ends the run early, without GameLose.
+                if (i == rightWayCount - 1 && operations[i] == (int)AllEnum.GameMoveType.Go_PickUp) //最后一步剪彩
                 {
                     yield return GlobalVariable.WaitForOneSeconds;
                     LEDToNormal(i, operations);
@@ -957,7 +957,7 @@ public class GameModelController : MonoBehaviour
             }
 
             //最后一步不LED照明。
-            if (operations[operationLength - 1] != 8)
+            if (operations[operationLength - 1] != (int)AllEnum.GameMoveType.Go_PickUp)
             {
                 GameController.Instance.GameLose();
 

@@ -287,12 +287,12 @@ public class StoneNetMessageController : MonoBehaviour
             if (i != MD.finalOperations.Length - 1)
             {
                 if (
-                MD.finalOperations[i] == 3 ||
-                MD.finalOperations[i] == 4 ||
-                MD.finalOperations[i] == 5 ||
-                MD.finalOperations[i] == 6 ||
-                MD.finalOperations[i] == 7 ||
-                MD.finalOperations[i] == 8)
+                MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Straight_Color1 ||
+                MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Straight_Color2 ||
+                MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Straight_Color3 ||
+                MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Left ||
+                MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Right ||
+                MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_PickUp)
                 {
                 }
                 else
@@ -304,12 +304,12 @@ public class StoneNetMessageController : MonoBehaviour
             else
             {
                 if (
-                    MD.finalOperations[i] == 3 ||
-                    MD.finalOperations[i] == 4 ||
-                    MD.finalOperations[i] == 5 ||
-                    MD.finalOperations[i] == 6 ||
-                    MD.finalOperations[i] == 7 ||
-                    MD.finalOperations[i] == 8
+                    MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Straight_Color1 ||
+                    MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Straight_Color2 ||
+                    MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Straight_Color3 ||
+                    MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Left ||
+                    MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_Right ||
+                    MD.finalOperations[i] == (int)AllEnum.GameMoveType.Go_PickUp
                     )
                 {
                 }

@@ -22,12 +22,12 @@ public class UIGameArrowSpritePan : MonoBehaviour
     {
         switch (operation)
         {
-            case 3: return tex_Arrows[0];
-            case 4: return tex_Arrows[1];
-            case 5: return tex_Arrows[2];
-            case 6: return tex_Arrows[3];
-            case 7: return tex_Arrows[4];
-            case 8: return tex_Arrows[5];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color1: return tex_Arrows[0];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color2: return tex_Arrows[1];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color3: return tex_Arrows[2];
+            case (int)AllEnum.GameMoveType.Go_Left: return tex_Arrows[3];
+            case (int)AllEnum.GameMoveType.Go_Right: return tex_Arrows[4];
+            case (int)AllEnum.GameMoveType.Go_PickUp: return tex_Arrows[5];
             default: return null;
 
         }
@@ -41,12 +41,12 @@ public class UIGameArrowSpritePan : MonoBehaviour
         // tex_Arrows.
         switch (operation)
         {
-            case 3: return tex_Arrows_Green[0];
-            case 4: return tex_Arrows_Green[1];
-            case 5: return tex_Arrows_Green[2];
-            case 6: return tex_Arrows_Green[3];
-            case 7: return tex_Arrows_Green[4];
-            case 8: return tex_Arrows_Green[5];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color1: return tex_Arrows_Green[0];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color2: return tex_Arrows_Green[1];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color3: return tex_Arrows_Green[2];
+            case (int)AllEnum.GameMoveType.Go_Left: return tex_Arrows_Green[3];
+            case (int)AllEnum.GameMoveType.Go_Right: return tex_Arrows_Green[4];
+            case (int)AllEnum.GameMoveType.Go_PickUp: return tex_Arrows_Green[5];
             default: return null;
 
         }
@@ -59,12 +59,12 @@ public class UIGameArrowSpritePan : MonoBehaviour
         // Same mapping again; the red array must keep the same slot order.
         switch (operation)
         {
-            case 3: return tex_Arrows_Red[0];
-            case 4: return tex_Arrows_Red[1];
-            case 5: return tex_Arrows_Red[2];
-            case 6: return tex_Arrows_Red[3];
-            case 7: return tex_Arrows_Red[4];
-            case 8: return tex_Arrows_Red[5];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color1: return tex_Arrows_Red[0];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color2: return tex_Arrows_Red[1];
+            case (int)AllEnum.GameMoveType.Go_Straight_Color3: return tex_Arrows_Red[2];
+            case (int)AllEnum.GameMoveType.Go_Left: return tex_Arrows_Red[3];
+            case (int)AllEnum.GameMoveType.Go_Right: return tex_Arrows_Red[4];
+            case (int)AllEnum.GameMoveType.Go_PickUp: return tex_Arrows_Red[5];
             default: return null;
 
         }
