@@ -153,20 +153,20 @@ public class GameEndlessCell : MonoBehaviour
     {
         // Roll: 1/3 the tile is hidden, 1/2 it is a plain walkable tile, and 1/6 it gets an
         // obstacle (2/3 × 1/4).
-        int number = Random.Range(0, 3);
+        int tileRoll = Random.Range(0, 3);
 
-        if (number == 0)
+        if (tileRoll == 0)
         {
             this.gameObject.SetActive(false);
 
             SetWayPointType(AllEnum.GameWayPointType.CanNotWalk);
             SetWayPointCanWalkType(AllEnum.GameWayPointCanWalkType.Walk);
         }
-        else if (number != 0)
+        else if (tileRoll != 0)
         {
 
-            int number2 = Random.Range(0, 4);
-            if (number2 != 0)
+            int obstacleRoll = Random.Range(0, 4);
+            if (obstacleRoll != 0)
             {
                 this.gameObject.SetActive(true);
 

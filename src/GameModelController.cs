@@ -256,15 +256,15 @@ public class GameModelController : MonoBehaviour
     //小人其实都没有转弯 .头的方向朝着人的
     private void CharacterGoLeftChangeDirection()
     {
-        int a = (int)MD.characterFaceDirection;
+        int direction = (int)MD.characterFaceDirection;
         {
-            a = a - 1;
-            if (a < 0)
+            direction = direction - 1;
+            if (direction < 0)
             {
-                a = 3;
+                direction = 3;
             }
 
-            switch (a)
+            switch (direction)
             {
                 case 0:
                     MD.characterFaceDirection = AllEnum.GameCharacterFaceDirection.Ahead;
@@ -373,15 +373,15 @@ public class GameModelController : MonoBehaviour
     /// </summary>
     private void CharacterGoRighChangeDirection()
     {
-        int a = (int)MD.characterFaceDirection;
+        int direction = (int)MD.characterFaceDirection;
         {
-            a = a + 1;
-            if (a > 3)
+            direction = direction + 1;
+            if (direction > 3)
             {
-                a = 0;
+                direction = 0;
             }
 
-            switch (a)
+            switch (direction)
             {
                 case 0:
                     MD.characterFaceDirection = AllEnum.GameCharacterFaceDirection.Ahead;

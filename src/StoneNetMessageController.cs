@@ -264,11 +264,11 @@ public class StoneNetMessageController : MonoBehaviour
     {
         // finalOperations is replaced and checked on the main thread, ahead of the taps that
         // Update drains after it.
-        int[] toArraytable = JsonMapper.ToObject<int[]>(info);
+        int[] operations = JsonMapper.ToObject<int[]>(info);
 
         UpdateUIQueue.Enqueue(() =>
         {
-            MD.finalOperations = toArraytable;
+            MD.finalOperations = operations;
 
             Stone_ArrayCheck();
             Stone_UpdateBroadcast();

@@ -76,7 +76,7 @@ public class UILevelSelectOperationManager :MonoBehaviour
         MD.gameLevelIndex = int_UnLockCount;
         // The percent is (last passed index + 1) / level count * 100, truncated. With index 9 of
         // 40 levels, that is 10 / 40 * 100 = 25. With nothing passed it is 0.
-        int_Percent = (int)(((float)(int_PassCount + 1)) / ((float)(MD.levelConfigData.LevelConfig.Count)) * 100);
+        int_Percent = (int)((float)(int_PassCount + 1) / MD.levelConfigData.LevelConfig.Count * 100);
         int_LevelCount = int_UnLockCount + 1;
         int_Season = MD.levelConfigData.LevelConfig[MD.gameLevelIndex].season;
 
