@@ -163,7 +163,7 @@ public static class Program
             lines.Add("text " + text.name + ": " + text.text);
         GameObject selected = EventSystem.current ? EventSystem.current.currentSelectedGameObject : null;
         lines.Add("selected: " + (selected ? selected.name : "-"));
-        if (swapmap_EndLess.Instance) lines.AddRange(Map());
+        if (swapmap_EndLess.Instance && swapmap_EndLess.Instance.GetGoStraght_GridPlus() > 0) lines.AddRange(Map());
         return string.Join(Environment.NewLine, lines);
     }
 
